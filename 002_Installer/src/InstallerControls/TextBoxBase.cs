@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+namespace InstallerControls
+{
+    /// <summary>
+    /// テキストボックスのベースクラス デフォルトから継承する
+    /// </summary>
+    public class TextBoxBase : TextBox
+    {
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            // Once the text reaches MaxLength, a Tab keystroke moves focus to the next control, so
+            // fixed-length fields advance on their own.
+            if (this.Text.Length >= this.MaxLength)
+            {
+                SendKeys.Send("{TAB}");
+            }
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+            // Selecting all on entry lets typing replace the earlier value instead of adding to
+            // it.
+            this.SelectAll();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace JetKWLib
+{
+    public enum EFindType
+    {
+        EFindType_HRSel = 0,
+        EFindType_Midashi = 1,
+        EFindType_Midashi_Lite = 4,
+        EFindType_XML_Zenbun = 3,
+        EFindType_Zenbun = 2,
+        /// <summary>
+        /// Count member equals the highest value plus one, so it is no valid find type.
+        /// </summary>
+        ENum_Of_EFindType = 5
+    }
+}

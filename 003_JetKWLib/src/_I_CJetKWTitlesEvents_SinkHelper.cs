@@ -1,0 +1,18 @@
+namespace JetKWLib
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
+    public sealed class _I_CJetKWTitlesEvents_SinkHelper : _I_CJetKWTitlesEvents
+    {
+        /// <summary>
+        /// Connection cookie for this sink, used when disconnecting.
+        /// </summary>
+        public int m_dwCookie = 0;
+
+        internal _I_CJetKWTitlesEvents_SinkHelper()
+        {
+        }
+    }
+}
