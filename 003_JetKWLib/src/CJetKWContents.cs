@@ -8,7 +8,7 @@ namespace JetKWLib
     /// Creating this interface with new instantiates CJetKWContentsClass through the CoClass
     /// attribute.
     /// </summary>
-    [CoClass(typeof(CJetKWContentsClass)), Guid("5B0B9292-2ED2-4AD0-93EB-9CBCCA6A3472")]
+    [ComImport, CoClass(typeof(CJetKWContentsClass)), Guid("5B0B9292-2ED2-4AD0-93EB-9CBCCA6A3472")]
     public interface CJetKWContents : ICJetKWContents, _ICJetKWContentsEvents_Event
     {
     }

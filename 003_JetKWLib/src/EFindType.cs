@@ -10,6 +10,13 @@ namespace JetKWLib
         /// <summary>
         /// Count member equals the highest value plus one, so it is no valid find type.
         /// </summary>
-        ENum_Of_EFindType = 5
+        ENum_Of_EFindType = 5,
+        /// <summary>
+        /// The find types the viewer passes to FindStart, numbered after the count member.
+        /// </summary>
+        FT_AUTO = 6,
+        FT_EXTEND = 7,
+        FT_SHORTER = 8,
+        FT_LONGER = 9
     }
 }

@@ -231,6 +231,16 @@ namespace JetKWLib
 			/// This is a count of the statuses above, not a status. Valid statuses run from 0 to 5.
 			/// </summary>
 			ENumber_Of_EFindingStatus = 6, // 0x6
+			/// <summary>
+			/// The names the viewer's FindCallback switches on, with the values of the statuses above;
+			/// END lies outside them.
+			/// </summary>
+			FINDCOMPLETE = 0, // 0x0
+			FINDCOMPLETEMAX = 1, // 0x1
+			FINDING = 2, // 0x2
+			CANCELLED = 3, // 0x3
+			ERROR = 5, // 0x5
+			END = 16, // 0x10
 		}
 
 		// Constants for enum JETKW_GETITEM
@@ -242,6 +252,8 @@ namespace JetKWLib
 			/// </summary>
 			PREV = -1, // 0xffffffff
 			NEXT = 1, // 0x1
+			GI_PREV_ITEM = -1, // 0xffffffff
+			GI_NEXT_ITEM = 1, // 0x1
 		}
 
 		// Constants for enum JETKWRET
@@ -253,6 +265,7 @@ namespace JetKWLib
 			/// for a non-zero value.
 			/// </summary>
 			JFIND_NG = -1, // 0xffffffff
+			JETKW_ERROR_SUCCESS = 0, // 0x0
 		}
 
 		// Constants for enum JETKW_SYSTEMINFO

@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 
 namespace JetKWLib
 {
+#if JETKWLIB_OLD_INTEROP
+	// CJetKWContents.cs declares this type in the shape the viewer uses; this older copy stays out of the build.
 	/// <summary>
 	/// CoClass lets `new CJetKWContents()` create the coclass. ComEventInterface ties its events to
 	/// the provider class that the runtime creates for subscriptions.
@@ -14,6 +16,7 @@ namespace JetKWLib
 	internal interface CJetKWContents : _CJetKWContents, _ICJetKWContentsEvents_Event
 	{
 	}
+#endif
 
 	[CoClass(typeof(CJetKWEntryClass))]
 	[Guid("2B86452A-5A30-D249-87BD-1A6DC8527119")]
@@ -22,7 +25,7 @@ namespace JetKWLib
 	}
 
 	[ComEventInterface(typeof(_I_CJetKWTitlesEvents), typeof(_I_CJetKWTitlesEvents_EventProvider))]
-	[CoClass(typeof(CJetKWTitlesClass))]
+	[CoClass(typeof(_CJetKWTitlesClass))]
 	[Guid("D95E49C4-7FEF-534A-B700-B0BCA1330746")]
 	internal interface CJetKWTitles : _CJetKWTitles, _I_CJetKWTitlesEvents_Event
 	{

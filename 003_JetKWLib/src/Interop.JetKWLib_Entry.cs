@@ -15,6 +15,9 @@ namespace JetKWLib
       [DispId(1)]
       event _IJetKWEntEvents_FindCallbackEventHandler FindCallback;
     }
+#if JETKWLIB_OLD_INTEROP
+    // _IJetKWEntEvents.cs and _IJetKWEntEvents_FindCallbackEventHandler.cs declare these two in the shape the
+    // viewer uses (FindCallback with five arguments); the older copies stay out of the build.
     [ComVisible(false)]
     [Guid("2B86452A-5A30-D249-87BD-1A6DC8527119")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -23,6 +26,7 @@ namespace JetKWLib
     }
     [ComVisible(false)]
     public delegate void _IJetKWEntEvents_FindCallbackEventHandler();
+#endif
     [ComVisible(false)]
     [Guid("2B864525-5A30-D249-B7BD-1A6DC8527119")]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]

@@ -27,6 +27,9 @@ namespace JetKWLib
       [DispId(3)]
       event _ICJetKWFindParameterEvents_CheckCancelEventHandler CheckCancel;
     }
+#if JETKWLIB_OLD_INTEROP
+    // CJetKWFindParameter.cs declares this type in the shape the viewer uses; this older copy stays out of the
+    // build.
     /// <summary>
     /// CoClass lets `new CJetKWFindParameter()` create the coclass. Its members come from the
     /// property and event interfaces it joins.
@@ -38,6 +41,7 @@ namespace JetKWLib
     public interface CJetKWFindParameter : _CJetKWFindParameter, _ICJetKWFindParameterEvents_Event
     {
     }
+#endif
     [ComVisible(false)]
     public delegate void _ICJetKWFindParameterEvents_FindStartEventHandler();
     [ComVisible(false)]
@@ -75,7 +79,7 @@ namespace JetKWLib
       [DispId(4)]
       bool FindingNode { [LCIDConversion(0)] get; [LCIDConversion(0)] set; }
       [DispId(5)]
-      FindTitle FindType { [LCIDConversion(0)] get; [LCIDConversion(0)] set; }
+      EFindType FindType { [LCIDConversion(0)] get; [LCIDConversion(0)] set; }
       [DispId(6)]
       bool LimitHit { [LCIDConversion(0)] get; [LCIDConversion(0)] set; }
     }

@@ -25,10 +25,16 @@ namespace JetKWLib
     /// </summary>
     [ComVisible(false)]
     public delegate void _I_CJetKWTitlesEvents_TitleCallbackEventHandler([MarshalAs(UnmanagedType.BStr)] string bstrTitle);
+    /// <summary>
+    /// The title collection the program creates with `new _CJetKWTitles()`: CoClass makes that create
+    /// _CJetKWTitlesClass, and the collection's own members come from I_CJetKWTitles.
+    /// </summary>
+    [ComImport]
+    [CoClass(typeof(_CJetKWTitlesClass))]
     [Guid("D95E49CB-7FEF-534A-87B0-B0BCA1330746")]
     [ComVisible(false)]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
-    public interface _CJetKWTitles
+    public interface _CJetKWTitles : I_CJetKWTitles, _I_CJetKWTitlesEvents_Event
     {
       [DispId(1)]
       int OpenTitlesSearch(int iItemPos);

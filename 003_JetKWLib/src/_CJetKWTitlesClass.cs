@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -9,29 +10,54 @@ namespace JetKWLib
 	[ComSourceInterfaces("JetKWLib._I_CJetKWTitlesEvents")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("8A07B650-69CA-40EF-8C08-76111BE182A4")]
-	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
-	public class _CJetKWTitlesClass : I_CJetKWTitles, _CJetKWTitles, _I_CJetKWTitlesEvents_Event
+	public class _CJetKWTitlesClass : I_CJetKWTitles, _CJetKWTitles, _I_CJetKWTitlesEvents_Event, CJetKWTitles
 	{
+		private readonly List<TJetKWTitle> mItems = new List<TJetKWTitle>();
+
 		/// <summary>
 		/// The title is passed as a COM interface, so the collection keeps a reference to it rather
 		/// than a copy.
 		/// </summary>
 		[DispId(1)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		public virtual extern void Add([MarshalAs(UnmanagedType.Interface), In] TJetKWTitle aTitle);
+		public virtual void Add([MarshalAs(UnmanagedType.Interface), In] TJetKWTitle aTitle)
+		{
+			mItems.Add(aTitle);
+		}
 		[DispId(2)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		public virtual extern int GetCount();
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		public virtual int GetCount()
+		{
+			return mItems.Count;
+		}
 		[DispId(3)]
-		public virtual extern void Reset();
+		public virtual void Reset()
+		{
+			mItems.Clear();
+		}
 		/// <summary>
 		/// At only returns valid items for an index from 0 up to GetCount() minus 1.
 		/// </summary>
 		[DispId(4)]
-		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		public virtual extern TJetKWTitle At([In] int aIndex);
+		public virtual TJetKWTitle At([In] int aIndex)
+		{
+			return mItems[aIndex];
+		}
+		/// <summary>
+		/// The older interop's title search; the program does not call it, and the stand-in engine
+		/// offers none.
+		/// </summary>
+		[DispId(1)]
+		public virtual int OpenTitlesSearch(int iItemPos)
+		{
+			throw new NotSupportedException("OpenTitlesSearch");
+		}
+		[DispId(2)]
+		public virtual void CloseTitlesSearch()
+		{
+			throw new NotSupportedException("CloseTitlesSearch");
+		}
+		[DispId(1)]
+		public virtual event _I_CJetKWTitlesEvents_TitleCallbackEventHandler TitleCallback;
 	}
 }

@@ -6,6 +6,7 @@ namespace JetKWLib
     [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
     public sealed class _ICJetKWContentsEvents_SinkHelper : _ICJetKWContentsEvents
     {
+        public _ICJetKWContentsEvents_KWContentsCallbackEventHandler m_KWContentsCallbackDelegate = null;
         /// <summary>
         /// Cookie returned when this sink is connected to the COM source; it is needed to
         /// disconnect the sink later.

@@ -6,6 +6,9 @@ namespace JetKWLib
     [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
     public sealed class _ICJetKWFindParameterEvents_SinkHelper : _ICJetKWFindParameterEvents
     {
+        public _ICJetKWFindParameterEvents_FindStartEventHandler m_FindStartDelegate = null;
+        public _ICJetKWFindParameterEvents_FindStopEventHandler m_FindStopDelegate = null;
+        public _ICJetKWFindParameterEvents_CheckCancelEventHandler m_CheckCancelDelegate = null;
         /// <summary>
         /// Cookie from connecting this sink; keep it to disconnect.
         /// </summary>

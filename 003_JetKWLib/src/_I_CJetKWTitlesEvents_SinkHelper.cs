@@ -6,6 +6,7 @@ namespace JetKWLib
     [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
     public sealed class _I_CJetKWTitlesEvents_SinkHelper : _I_CJetKWTitlesEvents
     {
+        public _I_CJetKWTitlesEvents_TitleCallbackEventHandler m_TitleCallbackDelegate = null;
         /// <summary>
         /// Connection cookie for this sink, used when disconnecting.
         /// </summary>
