@@ -87,9 +87,12 @@ namespace JetKWLib
 				 /* [out] */[MarshalAs(UnmanagedType.BStr)] out string pbstrFileID,
 				 /* [out] */[MarshalAs(UnmanagedType.BStr)] out string pbstrAnchor);
 
+        /// <summary>
+        /// The version comes back as text, which is how the program reads it.
+        /// </summary>
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), DispId(13)]
-        [return: MarshalAs(UnmanagedType.Struct)]
-        object GetVersionInfo();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetVersionInfo();
 
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), DispId(14)]
         [return: MarshalAs(UnmanagedType.Struct)]

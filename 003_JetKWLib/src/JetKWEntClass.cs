@@ -114,8 +114,8 @@ namespace JetKWLib
 			return mEngine.GetItem(hContent, ePrevOrNext, bstrCurFileID, bstrCurAnchor, out pbstrFileID, out pbstrAnchor);
 		}
 		[DispId(13)]
-		[return: MarshalAs(UnmanagedType.Struct)]
-		public virtual object GetVersionInfo()
+		[return: MarshalAs(UnmanagedType.BStr)]
+		public virtual string GetVersionInfo()
 		{
 			return mEngine.GetVersionInfo();
 		}

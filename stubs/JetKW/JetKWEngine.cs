@@ -12,7 +12,7 @@ namespace JetKWLib
         public JETKWRET GetLastError(ulong aContent) { throw new NotImplementedException(); }
         public string GetErrorMessage(JETKWRET aRet) { throw new NotImplementedException(); }
         public object GetItem(ulong aContent, JETKWGETITEM aDirection, string aFileID, string aAnchor, out string aNextFileID, out string aNextAnchor) { throw new NotImplementedException(); }
-        public object GetVersionInfo() { throw new NotImplementedException(); }
+        public string GetVersionInfo() { throw new NotImplementedException(); }
         public void ExtractToFile(ulong aContent, string aSrcFile, string aDstFile) { throw new NotImplementedException(); }
         public string ExpansionSimple(ulong aContent, string aSubDir, string aFile) { throw new NotImplementedException(); }
         public string ExtractToString(ulong aContent, string aSrcFile) { throw new NotImplementedException(); }
