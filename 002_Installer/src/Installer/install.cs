@@ -57,7 +57,7 @@ namespace Installer
             {
 
                 string before = mInstallFolder;
-                string after = value;
+                string after = value?.Replace(Path.DirectorySeparatorChar.ToString(), FILE_SEPARATOR);
                 if ((before != null) && (before.EndsWith(FILE_SEPARATOR) == false))
                 {
                     before += FILE_SEPARATOR;
@@ -906,8 +906,8 @@ namespace Installer
         public const int ERR_BAD_DERECTORY_NAME = 9019;
         public const int ERR_COM_SERVER_NOT_REPLY = 9026;
 
-        private const string REG_VAL_ONESWINGFOLDER = "oneswingFolder";
-        private const string REG_VAL_ONESWINGFOLDER_EX = "oneswingFolderEx";
+        private const string REG_VAL_ONESWINGFOLDER = "oneswingfolder";
+        private const string REG_VAL_ONESWINGFOLDER_EX = "oneswingfolderEx";
         private const string REG_KEY_ONESWING = @"SOFTWARE\Pelvitia\ONESWING";
         private const char FOLDER_SEPARATOR = ';';
         public const string FILE_SEPARATOR = @"\";
