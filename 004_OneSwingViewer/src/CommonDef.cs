@@ -112,3 +112,13 @@ public class CommonDef
 	{
 	}
 }
+
+/// <summary>
+/// 表示文字サイズ（ブラウザのズーム段階 0～4）
+/// </summary>
+public enum FONTSIZE { MIN, SMALL, MIDDLE, LARGE, MAX }
+
+/// <summary>
+/// 一覧の文字サイズ（ピクセル）
+/// </summary>
+public enum FONTSIZE_PIX { MIN = 10, SMALL = 12, MIDDLE = 13, LARGE = 16, MAX = 20 }

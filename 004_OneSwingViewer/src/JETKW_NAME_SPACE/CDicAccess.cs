@@ -139,6 +139,29 @@ namespace JETKW_NAME_SPACE
 		private int srchIndex;
 		#endregion メンバー変数
 
+		/// <summary>
+		/// コンストラクタ：辞書フォルダ（';'区切り）の辞書をすべて開く
+		/// </summary>
+		/// <param name="oneswingFolder">辞書フォルダ（';'区切り）</param>
+		public CDicAccess(string oneswingFolder)
+		{
+			JetKWRoot = oneswingFolder;
+			mNeedCheckExist = new bool[mNeedDeploySubDirs.Length];
+			wait = TimeSpan.FromMilliseconds(200);
+			mJetKWEnts = new List<CJetKWInfo>();
+			List<CContent> contents = GetContentList();
+			for (int i = 0; i < contents.Count; i++)
+			{
+				//辞書ごとに検索エンジンを持ち、検索の進捗・終了を受け取る
+				CJetKWInfo jetKWInfo = new CJetKWInfo();
+				jetKWInfo.JetKWEnt.FindCallback += new _IJetKWEntEvents_FindCallbackEventHandler(jetKWInfo.FindCallback);
+				jetKWInfo.Finding += new FindEventHandler(ThreadFinding);
+				jetKWInfo.FindComplete += new FindEventHandler(ThreadFindComplete);
+				mJetKWEnts.Add(jetKWInfo);
+				SelectDicSub(i);
+			}
+		}
+
 		#region public メソッド
 
 		#region 検索中止関連

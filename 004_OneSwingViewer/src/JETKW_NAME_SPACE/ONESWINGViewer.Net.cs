@@ -146,6 +146,15 @@ public class CContent
     }
 }
 
+public delegate void FindEventHandler();
+
+/// <summary>
+/// END comes first: a dictionary that has not searched yet counts as ended, so its first Find issues FindStart.
+/// </summary>
+public enum SEARCHSTATUS { END, START, FINDING, INTERRUPT }
+
+public enum THREADSTATUS { IDOL, FINDING, FINDCOMPLETE, FINDCOMPLETEMAX, CANCEL }
+
 /// <summary>
 /// Receives search progress through FindCallback and raises Finding and FindComplete from it. Owns
 /// the dictionary handle and the find handle for a single search at a time.

@@ -145,4 +145,7 @@ namespace OneSwingViewer
     }
 
   }
+
+  // 辞書の種類（プリセットの "0"/"1"/"2" と同じ番号）
+  public enum DICKINDCATEGORY { KOKUGO = 0, EIGO = 1, HYAKKA = 2, GAIKOKUGO }
 }

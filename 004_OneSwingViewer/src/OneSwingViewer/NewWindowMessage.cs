@@ -17,7 +17,7 @@ namespace OneSwingViewer
             public IntPtr lpData;
         }  
 
-        public const uint WM_COPYDATA = 0x004A;
+        public const int WM_COPYDATA = 0x004A;
 
         /// <summary>
         /// ウィンドウメッセージの送信

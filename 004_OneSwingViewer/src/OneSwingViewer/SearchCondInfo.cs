@@ -117,4 +117,9 @@ namespace OneSwingViewer
             set { isLast = value; }
         }
     }
+
+    /// <summary>
+    /// 検索条件（表示・検索の種類）。ContextMenu の項目順に HEAD_WORD から INDEX まで並ぶ。
+    /// </summary>
+    public enum SEARCHCONDITION { HEAD_WORD, FULL_TEXT, DETAIL, COLOR_MENU, INDEX, DEFAULT, DIRECT }
 }

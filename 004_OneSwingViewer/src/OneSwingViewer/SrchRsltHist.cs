@@ -40,6 +40,13 @@ namespace OneSwingViewer
         /// </summary>
         private static readonly int SRCH_RSLT_MAX = 100;
 
+        /// <summary>
+        /// 履歴の種類（検索文字列／検索結果／付箋）。Viewer.VIEW_HIST_* と同じ値
+        /// </summary>
+        public const int SRCH_HIST = 1;
+        public const int RSLT_HIST = 2;
+        public const int BOOKMARK = 3;
+
         #endregion
 
         #region プロパティ

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using mshtml;
-using EUC;
 using OneSwingViewer;
 using System.Drawing.Imaging;
 using System.Text;

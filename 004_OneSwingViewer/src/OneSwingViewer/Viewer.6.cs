@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using JetKWLib;
 using System.IO;
 using JETKW_NAME_SPACE;
-using CommonUI;
 using System.Text.RegularExpressions;
 using mshtml;
 using System.Drawing.Imaging;

@@ -10,9 +10,7 @@ using System.Xml.Xsl;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Formatters.Binary;
 // for INTERNET Eplorer control.
-using MSHTML;
 using System.Management;
-using OneSwingViewer.outputUtility;
 using System.Diagnostics.CodeAnalysis;
 
 namespace OneSwingViewer

@@ -54,6 +54,7 @@ namespace OneSwingViewer {
         /// </summary>
         [DllImport("user32", CharSet = CharSet.Auto)]
         public static extern int ShowScrollBar(IntPtr handle, int wBar, int bShow);
+        public enum ScrollBarDirection { SB_HORZ = 0 }
         private IContainer components;
         private MenuStrip menuStrip;
         private StatusStrip statusStrip;
@@ -290,6 +291,9 @@ namespace OneSwingViewer {
         /// </summary>
         [DllImport("Imm32.dll")]
         static extern IntPtr ImmGetContext(IntPtr hWnd);
+
+        // 変換中の文字列（ImmGetCompositionString の dwIndex）
+        private const int GCS_COMPSTR = 0x0008;
 
         /// <summary>
         /// dwIndex selects which composition string to read. dwBufLen is the buffer size in bytes;

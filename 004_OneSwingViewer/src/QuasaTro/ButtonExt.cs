@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ci.log;
 using System.Drawing;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// ボタンコントローラ

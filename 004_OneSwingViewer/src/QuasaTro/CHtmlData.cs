@@ -1,6 +1,6 @@
 using System;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// HTML の解析データ

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Web;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// WebBrowserに渡すパラメータを生成するクラス

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Web;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// モジファイドHTMLを描画するクラス

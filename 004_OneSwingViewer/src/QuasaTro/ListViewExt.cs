@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ci.log;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// リストビューコントローラ

@@ -1,6 +1,6 @@
 using System.Management;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// 製造元を取得するクラス

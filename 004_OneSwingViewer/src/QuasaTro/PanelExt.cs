@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using ci.log;
-using ci;
 
-namespace QuasaTro
+namespace OneSwingViewer
 {
     /// <summary>
     /// パネルコントローラ
