@@ -87,9 +87,12 @@ namespace JetKWLib
 				 /* [out] */[MarshalAs(UnmanagedType.BStr)] out string pbstrFileID,
 				 /* [out] */[MarshalAs(UnmanagedType.BStr)] out string pbstrAnchor);
 
+        /// <summary>
+        /// The version comes back as text, which is how the program reads it.
+        /// </summary>
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), DispId(13)]
-        [return: MarshalAs(UnmanagedType.Struct)]
-        object GetVersionInfo();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetVersionInfo();
 
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), DispId(14)]
         [return: MarshalAs(UnmanagedType.Struct)]
@@ -231,6 +234,16 @@ namespace JetKWLib
 			/// This is a count of the statuses above, not a status. Valid statuses run from 0 to 5.
 			/// </summary>
 			ENumber_Of_EFindingStatus = 6, // 0x6
+			/// <summary>
+			/// The names the viewer's FindCallback switches on, with the values of the statuses above;
+			/// END lies outside them.
+			/// </summary>
+			FINDCOMPLETE = 0, // 0x0
+			FINDCOMPLETEMAX = 1, // 0x1
+			FINDING = 2, // 0x2
+			CANCELLED = 3, // 0x3
+			ERROR = 5, // 0x5
+			END = 16, // 0x10
 		}
 
 		// Constants for enum JETKW_GETITEM
@@ -242,6 +255,8 @@ namespace JetKWLib
 			/// </summary>
 			PREV = -1, // 0xffffffff
 			NEXT = 1, // 0x1
+			GI_PREV_ITEM = -1, // 0xffffffff
+			GI_NEXT_ITEM = 1, // 0x1
 		}
 
 		// Constants for enum JETKWRET
@@ -253,6 +268,7 @@ namespace JetKWLib
 			/// for a non-zero value.
 			/// </summary>
 			JFIND_NG = -1, // 0xffffffff
+			JETKW_ERROR_SUCCESS = 0, // 0x0
 		}
 
 		// Constants for enum JETKW_SYSTEMINFO
