@@ -788,6 +788,7 @@ namespace JETKW_NAME_SPACE
 			switch (aKF)
 			{
 			case KF.KF_EXACT:
+			case KF.KF_PERFECT:
 				type = EMatchType.MT_WORD;
 				break;
 			case KF.KF_STARTWITH:
@@ -817,6 +818,8 @@ namespace JETKW_NAME_SPACE
 			switch (aKF)
 			{
 			case KF.KF_AUTO:
+			case KF.KF_H:			// 複数語(AND)
+			case KF.KF_HONBUN:		// 全文
 				{
 					//見出し型の判定
 					aFindType = EFindType.FT_AUTO;
@@ -826,6 +829,7 @@ namespace JETKW_NAME_SPACE
 				break;
 
 			case KF.KF_EXACT:
+			case KF.TEXT:
 				{
 					//見出し型の判定
 					aFindType = EFindType.FT_AUTO;
@@ -835,6 +839,7 @@ namespace JETKW_NAME_SPACE
 				break;
 
 			case KF.KF_STARTWITH:
+			case KF.FRONT_WORD:
 				{
 					//見出し型の判定
 					aFindType = EFindType.FT_AUTO;
@@ -853,6 +858,8 @@ namespace JETKW_NAME_SPACE
 				break;
 
 			case KF.KF_PARTIAL:
+			case KF.PARTIAL:
+			case KF.PAGE_SEARCH:
 				{
 					//見出し型の判定
 					aFindType = EFindType.FT_AUTO;
@@ -871,6 +878,7 @@ namespace JETKW_NAME_SPACE
 				break;
 
 			case KF.KF_BACKWARD:
+			case KF.BACK_WORD:
 				{
 					//見出し型の判定
 					aFindType = EFindType.FT_AUTO;
@@ -2627,7 +2635,16 @@ namespace JETKW_NAME_SPACE
 			object lpIn = aSize;
 			object lpOut = 0;
 
-			object obj = aBrowser.ActiveXInstance;
+			object obj;
+			try
+			{
+				obj = aBrowser.ActiveXInstance;
+			}
+			catch (NotSupportedException)
+			{
+				// Mono's WebBrowser has no ActiveX instance to zoom: the page keeps its size.
+				return;
+			}
 			((SHDocVw.WebBrowser)obj).ExecWB(
 				SHDocVw.OLECMDID.OLECMDID_ZOOM,
 				SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DONTPROMPTUSER,

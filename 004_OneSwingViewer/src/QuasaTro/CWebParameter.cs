@@ -186,7 +186,8 @@ namespace OneSwingViewer
             // unchanged.
             if (url == null || url.Length != 2) return;
 
-            mUri = url[0].Replace("file:///", "");
+            // A Windows path follows the third slash (C:/...); a Unix path keeps it as its root.
+            mUri = url[0].Replace("file:///", System.IO.Path.DirectorySeparatorChar == '/' ? "/" : "");
             // Anything after '#' is dropped, so a fragment never reaches the parameter values.
             string param = url[1].Split('#')[0];
             

@@ -144,7 +144,14 @@ namespace OneSwingViewer
             // otherwise show its own cursor over the page.
             if (this.Parent.Cursor == Cursors.WaitCursor)
             {
-                this.Cursor = Cursors.WaitCursor;
+                try
+                {
+                    this.Cursor = Cursors.WaitCursor;
+                }
+                catch (NotSupportedException)
+                {
+                    // Mono's WebBrowser takes no cursor of its own.
+                }
             }
 
             base.OnMouseHover(e);
@@ -153,7 +160,14 @@ namespace OneSwingViewer
         protected override void OnMouseLeave(EventArgs e)
         {
             // Reset the cursor so a copied wait cursor does not stay after the pointer leaves.
-            this.Cursor = Cursors.Default;
+            try
+            {
+                this.Cursor = Cursors.Default;
+            }
+            catch (NotSupportedException)
+            {
+                // Mono's WebBrowser takes no cursor of its own.
+            }
             base.OnMouseLeave(e);
         }
         
