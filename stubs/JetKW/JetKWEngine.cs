@@ -324,7 +324,8 @@ namespace JetKWLib
         }
 
         /// <summary>Appends at most aMax further titles (all when aMax is not above 0) and returns how many.
-        /// FindCallback gets FINDING, then FINDCOMPLETEMAX while more remain, FINDCOMPLETE at the end, or
+        /// FindCallback gets FINDING, then FINDCOMPLETEMAX when aMax titles filled the call (the viewer then offers the
+        /// next ones and moves on to the next book only through them), FINDCOMPLETE when fewer were left, or
         /// CANCELLED once CancelFind or the callback's aCancel has stopped the search.</summary>
         public object Find(ulong aFinder, int aMax, _CJetKWTitles aTitles, _IJetKWEntEvents_FindCallbackEventHandler aCallback)
         {
@@ -361,7 +362,7 @@ namespace JetKWLib
                 finder.Cancelled = true;
             }
             JETKWEFindingStatus status = finder.Cancelled ? JETKWEFindingStatus.CANCELLED
-                : finder.Next < total ? JETKWEFindingStatus.FINDCOMPLETEMAX : JETKWEFindingStatus.FINDCOMPLETE;
+                : aMax > 0 && count == aMax ? JETKWEFindingStatus.FINDCOMPLETEMAX : JETKWEFindingStatus.FINDCOMPLETE;
             Raise(aCallback, finder, status, total == 0 ? 100 : finder.Next * 100 / total, count, ref cancel);
             return count;
         }

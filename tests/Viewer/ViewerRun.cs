@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using OneSwingViewer;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>
+    /// Starts the viewer as Program.Main joins it (MainProcess.initMainProcess, then initViewer) on books written under
+    /// the current folder and registered in the value the installer writes; then drives its window as a user would
+    /// and answers its message boxes (a timer finds Mono's MessageBoxForm, as the installer's Wizard does).
+    /// </summary>
+    public sealed class ViewerRun : IDisposable
+    {
+        public readonly MainProcess Main = new MainProcess();
+        public readonly OneSwingViewer.Viewer Viewer;
+        public readonly bool Started;
+        public readonly List<string> Messages = new List<string>();
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        public static string Books { get { return Path.Combine(Directory.GetCurrentDirectory(), "books"); } }
+
+        /// <summary>Two books: an English-Japanese one (entries in two files) and a Japanese one.</summary>
+        public static void WriteBooks()
+        {
+            Write("eiwa/eiwa.osw", "name=English Book\ntype=32\n");
+            Write("eiwa/honmon/a.jkwc", "== e1\nhead: apple\n\n<p>◇apple◇ a red fruit</p>\n== e2\nhead: apple pie\n\n<p>◇apple pie◇ a pie of apples</p>\n"
+                + "== e3\nhead: pineapple\n\n<p>◇pineapple◇ a yellow fruit</p>\n");
+            Write("eiwa/honmon/b.jkwc", "== e4\nhead: banana\n\n<p>◇banana◇ a long yellow fruit</p>\n");
+            Write("kokugo/kokugo.osw", "name=Japanese Book\ntype=0\n");
+            Write("kokugo/honmon/k.jkwc", "== k1\nhead: いぬ\nkey: inu\n\n<p>◇いぬ◇ dog, kept since old times</p>\n== k2\nhead: アップル\nkey: appuru\n\n<p>◇アップル◇ りんご</p>\n");
+        }
+
+        static void Write(string file, string text)
+        {
+            string path = Path.Combine(Books, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        public static void Register(string folders)
+        {
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\Pelvitia\oneswing").SetValue("oneswingfolderEx", folders);
+        }
+
+        public ViewerRun(string oswArgument = "")
+        {
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
+                    {
+                        Messages.Add(Child.Field<string>(f, "msgbox_text"));
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            Main.initMainProcess();
+            Started = Main.initViewer(oswArgument);
+            if (Started)
+            {
+                Viewer = Child.Field<List<OneSwingViewer.Viewer>>(Main, "viewers").Single();
+                WaitFor(() => Get<TabControl>("tab_book").TabPages.Count > 0 && Get<TextBox>("textBox_srchTxt").Focused);
+            }
+        }
+
+        public T Get<T>(string field) { return Child.Field<T>(Viewer, field); }
+
+        /// <summary>Presses a button once ButtonBase's guard against double clicks has passed.</summary>
+        public void Click(string button)
+        {
+            Pump(300);
+            Get<Button>(button).PerformClick();
+        }
+
+        /// <summary>Types the text and presses the search button; waits for the result list.</summary>
+        public string[] Search(string text, string button = "button_srch")
+        {
+            Get<TextBox>("textBox_srchTxt").Text = text;
+            ListView list = Get<ListView>("listViewTitles");
+            list.Items.Clear();
+            Click(button);
+            WaitFor(() => list.Items.Count > 0);
+            return Results;
+        }
+
+        public string[] Results
+        {
+            get { return Get<ListView>("listViewTitles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
+        }
+
+        /// <summary>Lets the window run until <paramref name="done"/> holds (at most 30 s).</summary>
+        public void WaitFor(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out; messages: " + string.Join(" | ", Messages));
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static void Pump(int ms)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}
