@@ -44,11 +44,13 @@ namespace Mono.WebKit
             return true;
         }
 
+        /// <summary>Reads the current page again and raises no navigation events, as WinForms documents for Refresh
+        /// (Mono's WebBrowser also refreshes itself whenever its Enabled changes).</summary>
         public void Reload()
         {
             if (index >= 0)
             {
-                browser.Start(urls[index], index);
+                browser.Reread(urls[index]);
             }
         }
 

@@ -107,6 +107,12 @@ namespace Mono.WebKit
             return File.Exists(path) ? File.ReadAllText(path) : "";
         }
 
+        internal void Reread(string url)
+        {
+            page = new Page(this, url, Read(url));
+            Repaint();
+        }
+
         internal void Stop()
         {
             loads++;

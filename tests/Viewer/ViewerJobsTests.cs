@@ -135,5 +135,22 @@ namespace Tests.Viewer
                 Assert.Equal("apple pie", SrchRsltHist.getInstance().getSrchRsltList().Last().Title);
             }
         }
+
+        [Fact]
+        public void AnEntryThatCannotBeReadIsReportedAndTheViewerGoesOn() { Run(nameof(UnreadableEntryBody)); }
+
+        static void UnreadableEntryBody()
+        {
+            using (ViewerRun v = Start())
+            {
+                v.Search("apple", "button_kindFront");
+                File.Delete(Path.Combine(ViewerRun.Books, "eiwa", "honmon", "a.jkwc"));
+                v.Get<ListView>("listViewTitles").Items[1].Selected = true;
+                v.WaitFor(() => v.Messages.Count > 0);
+                Assert.StartsWith(MsgControl.getInstance().Get("ERR_SHOW_DETAIL").Split('\n')[0], v.Messages[0]);
+                ViewerRun.Pump(500);
+                Assert.True(v.Viewer.Enabled && v.Viewer.Visible);
+            }
+        }
     }
 }

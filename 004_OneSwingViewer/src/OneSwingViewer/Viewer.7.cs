@@ -161,7 +161,8 @@ namespace OneSwingViewer
         /// <returns>true:フォーカスコントロール／false:フォーカスではない</returns>
         private bool isFocusControl( Control ctrl )
         {
-            return fctrl.isCurrentControl( ctrl );
+            // While a modal dialog is up Mono disables the whole window; focus then stays put.
+            return this.Enabled && fctrl.isCurrentControl( ctrl );
         }
 
         /// <summary>
