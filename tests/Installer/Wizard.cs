@@ -13,31 +13,14 @@ using Xunit;
 namespace Tests.Installer
 {
     /// <summary>
-    /// Drives the installer's form as a user would: presses its buttons and answers its modal message boxes
-    /// (a timer that ticks inside their modal loop finds Mono's MessageBoxForm, records its text and closes it with <see cref="Answer"/>).
+    /// Drives the installer's form as a user would: presses its buttons and answers its modal message boxes (Driver).
     /// </summary>
-    public sealed class Wizard : IDisposable
+    public sealed class Wizard : Driver
     {
         public readonly InstallerFrm Frm = new InstallerFrm();
-        public readonly List<string> Messages = new List<string>();
-        public DialogResult Answer = DialogResult.OK;
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Wizard()
         {
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
-                    {
-                        Messages.Add(Child.Field<string>(f, "msgbox_text"));
-                        f.DialogResult = Answer;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
             Assert.True(Frm.frmInit());
         }
 
@@ -55,28 +38,6 @@ namespace Tests.Installer
 
         public void Next() { Click("button2"); }
 
-        /// <summary>Lets the form run until <paramref name="done"/> holds (at most 30 s).</summary>
-        public void WaitFor(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out; messages: " + string.Join(" | ", Messages));
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        public static void Pump(int ms)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         /// <summary>The text of a message as the installer shows it.</summary>
         public static string Msg(string id) { return MsgControl.getInstance().Get(id); }
 
@@ -87,11 +48,6 @@ namespace Tests.Installer
             {
                 return key == null ? null : (string)key.GetValue(name);
             }
-        }
-
-        public void Dispose()
-        {
-            timer.Dispose();
         }
     }
 

@@ -15,15 +15,13 @@ namespace Tests.Viewer
     /// <summary>
     /// Starts the viewer as Program.Main joins it (MainProcess.initMainProcess, then initViewer) on books written under
     /// the current folder and registered in the value the installer writes; then drives its window as a user would
-    /// and answers its message boxes (a timer finds Mono's MessageBoxForm, as the installer's Wizard does).
+    /// and answers its message boxes (Driver).
     /// </summary>
-    public sealed class ViewerRun : IDisposable
+    public sealed class ViewerRun : Driver
     {
         public readonly MainProcess Main = new MainProcess();
         public readonly OneSwingViewer.Viewer Viewer;
         public readonly bool Started;
-        public readonly List<string> Messages = new List<string>();
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public static string Books { get { return Path.Combine(Directory.GetCurrentDirectory(), "books"); } }
 
@@ -52,19 +50,6 @@ namespace Tests.Viewer
 
         public ViewerRun(string oswArgument = "")
         {
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
-                    {
-                        Messages.Add(Child.Field<string>(f, "msgbox_text"));
-                        f.DialogResult = DialogResult.OK;
-                        return;
-                    }
-                }
-            };
-            timer.Start();
             Main.initMainProcess();
             Started = Main.initViewer(oswArgument);
             if (Started)
@@ -97,33 +82,6 @@ namespace Tests.Viewer
         public string[] Results
         {
             get { return Get<ListView>("listViewTitles").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
-        }
-
-        /// <summary>Lets the window run until <paramref name="done"/> holds (at most 30 s).</summary>
-        public void WaitFor(Func<bool> done)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out; messages: " + string.Join(" | ", Messages));
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        public static void Pump(int ms)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        public void Dispose()
-        {
-            timer.Dispose();
         }
     }
 }
