@@ -496,16 +496,27 @@ namespace JetKWLib
             return "";
         }
 
-        public void ExtractToFile(ulong aContent, string aSrcFile, string aDstFile)
+        /// <summary>The file to extract; null, with the error set, when the book is not open or the file is missing.</summary>
+        private string ExtractSource(ulong aContent, string aSrcFile)
         {
             string src = JetKWBook.Normalize(aSrcFile);
             if (!Selected(aContent))
             {
-                return;
+                return null;
             }
             if (!File.Exists(src))
             {
                 mLastError = ERR_NO_FILE;
+                return null;
+            }
+            return src;
+        }
+
+        public void ExtractToFile(ulong aContent, string aSrcFile, string aDstFile)
+        {
+            string src = ExtractSource(aContent, aSrcFile);
+            if (src == null)
+            {
                 return;
             }
             string dst = JetKWBook.Normalize(aDstFile);
@@ -515,17 +526,8 @@ namespace JetKWLib
 
         public string ExtractToString(ulong aContent, string aSrcFile)
         {
-            string src = JetKWBook.Normalize(aSrcFile);
-            if (!Selected(aContent))
-            {
-                return "";
-            }
-            if (!File.Exists(src))
-            {
-                mLastError = ERR_NO_FILE;
-                return "";
-            }
-            return File.ReadAllText(src, Encoding.UTF8);
+            string src = ExtractSource(aContent, aSrcFile);
+            return src == null ? "" : File.ReadAllText(src, Encoding.UTF8);
         }
 
         /// <summary>The entry before or after the given one in the book's order; at the ends both out

@@ -84,8 +84,7 @@ namespace Mono.WebKit
         private void Finish(string url, int at)
         {
             navigation.Commit(url, at);
-            page = new Page(this, url, Read(url));
-            Repaint();
+            Reread(url);
             if (LoadCommited != null)
             {
                 LoadCommited(this, new LoadCommitedEventArgs(url));
