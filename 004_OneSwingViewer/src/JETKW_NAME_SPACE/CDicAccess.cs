@@ -1309,12 +1309,12 @@ namespace JETKW_NAME_SPACE
 			try
 			{
 				string root = Path.GetFullPath(mDeployJetKWRoot);
-				if (!root.EndsWith("\\"))
+				if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					root += "\\";
+					root += Path.DirectorySeparatorChar;
 				}
 				string full = Path.GetFullPath(aPath);
-				// The root always carries a trailing "\" so a sibling such as
+				// The root always carries a trailing separator so a sibling such as
 				// "...\ContentsTemp2\x" does not pass the prefix test. The comparison ignores
 				// case, as Windows paths do.
 				return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
