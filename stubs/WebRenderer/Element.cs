@@ -12,7 +12,7 @@ namespace Mono.WebKit
 {
     internal class Element : Node, IElement
     {
-        private static readonly Regex Tag = new Regex(@"<(/?)([A-Za-z][A-Za-z0-9]*)([^>]*)>");
+        internal static readonly Regex Tag = new Regex(@"<(/?)([A-Za-z][A-Za-z0-9]*)([^>]*)>");
         private static readonly string[] Empty = { "area", "base", "br", "col", "embed", "hr", "img", "input", "link", "meta", "param", "source", "wbr" };
 
         private readonly string tag;
@@ -103,7 +103,10 @@ namespace Mono.WebKit
         public IElementCollection GetElementsByTagName(string id) => Find(page, innerStart, innerEnd, id, null);
 
         /// <summary>An attribute's value from the start tag, "" when it has none.</summary>
-        public string GetAttribute(string name)
+        public string GetAttribute(string name) => Attribute(attributes, name);
+
+        /// <summary>An attribute's value from a start tag's attributes, "" when they have none.</summary>
+        internal static string Attribute(string attributes, string name)
         {
             Match m = Regex.Match(attributes, @"(?:^|\s)" + Regex.Escape(name) + @"\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s""'>]+))", RegexOptions.IgnoreCase);
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value) : "";
