@@ -36,7 +36,7 @@ namespace Tests.Viewer
             Write("kokugo/honmon/k.jkwc", "== k1\nhead: いぬ\nkey: inu\n\n<p>◇いぬ◇ dog, kept since old times</p>\n== k2\nhead: アップル\nkey: appuru\n\n<p>◇アップル◇ りんご</p>\n");
         }
 
-        static void Write(string file, string text)
+        public static void Write(string file, string text)
         {
             string path = Path.Combine(Books, file);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -64,8 +64,38 @@ namespace Tests.Viewer
         /// <summary>Presses a button once ButtonBase's guard against double clicks has passed.</summary>
         public void Click(string button)
         {
+            Press(Get<Button>(button));
+        }
+
+        /// <summary>Clicks a button and releases it as a mouse does, which lets the program's buttons take the next click.</summary>
+        public static void Press(Button button)
+        {
             Pump(300);
-            Get<Button>(button).PerformClick();
+            button.PerformClick();
+            Raise(button, "OnMouseUp", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
+        }
+
+        /// <summary>Raises a control's event as the user's input does, through its protected On... method.</summary>
+        public static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            typeof(Control).GetMethod(onEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Runs <paramref name="act"/> once on the first form of type T that is shown, also inside its modal loop.</summary>
+        public static void OnShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
         }
 
         /// <summary>Types the text and presses the search button; waits for the result list.</summary>
