@@ -323,10 +323,10 @@ namespace JetKWLib
             return handle;
         }
 
-        /// <summary>Appends at most aMax further titles (all when aMax is not above 0) and returns how many.
-        /// FindCallback gets FINDING, then FINDCOMPLETEMAX when aMax titles filled the call (the viewer then offers the
-        /// next ones and moves on to the next book only through them), FINDCOMPLETE when fewer were left, or
-        /// CANCELLED once CancelFind or the callback's aCancel has stopped the search.</summary>
+        /// <summary>Appends at most aMax further titles (none when aMax is 0) and returns how many.
+        /// FindCallback gets FINDING, then FINDCOMPLETEMAX when more remain (the viewer then offers the next ones),
+        /// FINDCOMPLETE when none remain, or CANCELLED once CancelFind or the callback's aCancel has stopped the
+        /// search.</summary>
         public object Find(ulong aFinder, int aMax, _CJetKWTitles aTitles, _IJetKWEntEvents_FindCallbackEventHandler aCallback)
         {
             Finder finder;
@@ -346,7 +346,7 @@ namespace JetKWLib
                 Raise(aCallback, finder, JETKWEFindingStatus.FINDING, total == 0 ? 0 : finder.Next * 100 / total, 0, ref cancel);
             }
             int count = 0;
-            while (!finder.Cancelled && cancel == 0 && finder.Next < total && (aMax <= 0 || count < aMax))
+            while (!finder.Cancelled && cancel == 0 && finder.Next < total && count < aMax)
             {
                 JetKWEntry entry = finder.Hits[finder.Next++];
                 TJetKWTitle title = new TJetKWTitleClass();
@@ -362,7 +362,7 @@ namespace JetKWLib
                 finder.Cancelled = true;
             }
             JETKWEFindingStatus status = finder.Cancelled ? JETKWEFindingStatus.CANCELLED
-                : aMax > 0 && count == aMax ? JETKWEFindingStatus.FINDCOMPLETEMAX : JETKWEFindingStatus.FINDCOMPLETE;
+                : finder.Next < total ? JETKWEFindingStatus.FINDCOMPLETEMAX : JETKWEFindingStatus.FINDCOMPLETE;
             Raise(aCallback, finder, status, total == 0 ? 100 : finder.Next * 100 / total, count, ref cancel);
             return count;
         }

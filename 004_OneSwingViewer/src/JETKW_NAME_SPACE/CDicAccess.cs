@@ -667,10 +667,11 @@ namespace JETKW_NAME_SPACE
 					}
 					ExecFind(contentNolist[index], threadCnt, mTitles);
 
-					// mTitles collects hits from every dictionary in this call. Once the total
-					// reaches the original limit, srchIndex records this dictionary so a later
-					// call resumes from it.
-					if (mTitles.GetCount() >= max)
+					// mTitles collects hits from every dictionary in this call. Once a dictionary
+					// has filled the original limit and holds more, srchIndex records it so a later
+					// call resumes from it. One that ended just at the limit hands on to the next
+					// one with no room left, which only tells whether more remain there.
+					if (mJetKWEnts[contentNolist[index]].ThreadStatus == THREADSTATUS.FINDCOMPLETEMAX)
 					{
 						srchIndex = index;
 						break;
