@@ -214,6 +214,7 @@ namespace OneSwingViewer
         private void menu_defaultFont_Click(object sender, EventArgs e)
         {
             this.fontSize = FONTSIZE.MIDDLE;
+            this.lvFontSize = FONTSIZE_PIX.MIDDLE;
             changeFontSize();
         }
         #endregion
