@@ -497,10 +497,6 @@ namespace OneSwingViewer {
             } else {
                 this.WindowState = option.WindowState;
             }
-            // SplitterDistance must fit the container's current size, so it is set after the
-            // window size is restored.
-            splitContainer_rslt.SplitterDistance = option.FramePos;
-
             // ツールバー表示非表示初期設定
             initToolBar();
 
@@ -519,6 +515,9 @@ namespace OneSwingViewer {
             loadSearchSetting(defaultCond);
 
             setMenuObjection();
+            // SplitterDistance must fit the container's current size and orientation, so it is set
+            // after the window size and the layout are restored.
+            splitContainer_rslt.SplitterDistance = option.FramePos;
 
             // Tabs are built after loadSearchSetting so the "+" marks reflect the selection just
             // loaded.

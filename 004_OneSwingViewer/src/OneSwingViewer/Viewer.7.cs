@@ -687,6 +687,9 @@ namespace OneSwingViewer
                 this.button_horizon.Enabled = false;
                 this.button_vertical.Enabled = false;
             }
+            // As View > headword list does: the option and that item's text follow the pane.
+            OptionControl.getInstance().GetOptionInfo().CollapsedHeadWord = this.splitContainer_rslt.Panel1Collapsed;
+            this.menu_showHeadWordList.Text = MsgControl.getInstance().Get(this.menu_showHeadWordList.Name + (this.splitContainer_rslt.Panel1Collapsed ? "_SHOW" : "_HIDE"));
         }
 
 

@@ -694,6 +694,7 @@ namespace OneSwingViewer {
             // 
             this.menu_showDrawer.Name = "menu_showDrawer";
             resources.ApplyResources(this.menu_showDrawer, "menu_showDrawer");
+            this.menu_showDrawer.Click += new System.EventHandler(this.button_drawer_Click);
             // 
             // toolStripSeparator11
             // 
