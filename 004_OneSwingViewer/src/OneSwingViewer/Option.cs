@@ -169,8 +169,8 @@ namespace OneSwingViewer
             this.textBox_nrmlSrchLimit.Text = 100.ToString();
             this.textBox_srchTotalLimit.Text = 5000.ToString();
             this.radio_middle.Checked = true;
-            this.combo_font.SelectedItem = CommonDef.FONT_ARIAL_UNI_MS.FontFamily;
-            this.combo_browserFont.SelectedItem = CommonDef.FONT_MS_GHOTHIC.FontFamily;
+            this.combo_font.SelectedItem = CommonDef.FONT_ARIAL_UNI_MS.FontFamily.Name;
+            this.combo_browserFont.SelectedItem = CommonDef.FONT_MS_GHOTHIC.FontFamily.Name;
             this.radio_empOn.Checked = true;
         }
 
