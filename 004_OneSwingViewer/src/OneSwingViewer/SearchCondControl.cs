@@ -55,9 +55,10 @@ namespace OneSwingViewer
             {
                 // Walking backwards while inserting at index 0 leaves the built-ins in getDefault
                 // order at the front. Any user preset with the same name as a built-in is dropped,
-                // so the built-in wins.
+                // so the built-in wins; only its default mark is kept.
                 for (int i = appList.Count - 1; i >= 0; i--)
                 {
+                    appList[i].IsDefault = condList.Exists(element => element.SettingName.Equals(appList[i].SettingName) && element.IsDefault);
                     condList.RemoveAll(element => element.SettingName.Equals(appList[i].SettingName));
                     condList.Insert(0, appList[i]);
                 }
@@ -137,10 +138,12 @@ namespace OneSwingViewer
 
         /// <summary>
         /// Upsert by SettingName: an existing preset with that name is removed and the new one is
-        /// appended at the end, so replacing a preset moves it to the end of the list.
+        /// appended at the end, so replacing a preset moves it to the end of the list. A preset
+        /// whose name param doesn't hold is removed.
         /// </summary>
         public void set(List<SearchCondInfo> param)
         {
+            condList.RemoveAll(element => !param.Exists(p => p.SettingName.Equals(element.SettingName)));
             for (int i = 0; i < param.Count; i++)
             {
                 condList.RemoveAll(element => element.SettingName.Equals(param[i].SettingName));

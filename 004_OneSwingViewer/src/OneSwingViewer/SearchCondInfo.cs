@@ -116,6 +116,14 @@ namespace OneSwingViewer
             get { return isLast; }
             set { isLast = value; }
         }
+
+        /// <summary>
+        /// A copy whose flags and name change apart from this one's; the book lists stay shared.
+        /// </summary>
+        public SearchCondInfo copy()
+        {
+            return (SearchCondInfo)MemberwiseClone();
+        }
     }
 
     /// <summary>

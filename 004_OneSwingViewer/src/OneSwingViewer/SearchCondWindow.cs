@@ -52,11 +52,11 @@ namespace OneSwingViewer
 
             // 検索条件設定を設定値から取得
             conds = new List<SearchCondInfo>();
-            // Copied into a separate list, so additions and removals reach the stored settings
-            // only when OK passes the list to set().
+            // Copied into a separate list, so additions, removals and the default mark reach the
+            // stored settings only when OK passes the list to set().
             foreach( SearchCondInfo conditionSet in SearchCondControl.getInstance().get() )
             {
-                conds.Add(conditionSet);
+                conds.Add(conditionSet.copy());
             }
 
             // The list has a single column with no header, so it reads as a plain list of names.

@@ -258,8 +258,9 @@ namespace OneSwingViewer {
             if (rDefaultCond != null) {
                 // One missing book in either the selected list or the search list discards the
                 // whole condition rather than trimming it. For example, a condition naming A and B
-                // with B uninstalled falls back to searching all books.
-                foreach (string srchBook in rDefaultCond.SelectedOswNameList) {
+                // with B uninstalled falls back to searching all books. A built-in's "all books" or
+                // category mark is first turned into its books.
+                foreach (string srchBook in SearchCondControl.getSelectedOswNameList(cda.ContentsList, rDefaultCond.SelectedOswNameList)) {
                     if (string.IsNullOrEmpty(srchBook)) {
                         rDefaultCond = null;
                         break;
@@ -271,7 +272,7 @@ namespace OneSwingViewer {
                 }
             }
             if (rDefaultCond != null) {
-                foreach (string srchBook in rDefaultCond.SrchOswNameList) {
+                foreach (string srchBook in SearchCondControl.getSelectedOswNameList(cda.ContentsList, rDefaultCond.SrchOswNameList)) {
                     if (string.IsNullOrEmpty(srchBook)) {
                         rDefaultCond = null;
                         break;
