@@ -238,9 +238,17 @@ namespace OneSwingViewer
             string version = "";
             // A ClickOnce install reports the deployment version, otherwise the assembly version
             // is used. Both use the Major.Minor.Build.Revision form.
-            if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
+            System.Version ver = null;
+            try
             {
-                System.Version ver = System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion;
+                ver = GetDeploymentVersion();
+            }
+            catch (TypeLoadException)
+            {
+                // Mono's System.Deployment holds no ClickOnce types: the program isn't network deployed.
+            }
+            if (ver != null)
+            {
                 version = ver.Major.ToString() + "." + ver.Minor.ToString() + "." + ver.Build.ToString() + "." + ver.Revision.ToString();
             }
             else
@@ -251,6 +259,16 @@ namespace OneSwingViewer
             }
 
             return version;
+        }
+
+        /// <summary>
+        /// The ClickOnce version, or null when not network deployed. ClickOnce is named only here: where
+        /// its types are missing, this method can't be compiled and its caller goes on without it.
+        /// </summary>
+        private static System.Version GetDeploymentVersion()
+        {
+            return System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed
+                ? System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion : null;
         }
 
         /// <summary>
