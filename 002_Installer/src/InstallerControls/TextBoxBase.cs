@@ -11,11 +11,11 @@ namespace InstallerControls
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            // Once the text reaches MaxLength, a Tab keystroke moves focus to the next control, so
-            // fixed-length fields advance on their own.
+            // Once the text reaches MaxLength, focus moves to the next control as a Tab keystroke
+            // would, so fixed-length fields advance on their own.
             if (this.Text.Length >= this.MaxLength)
             {
-                SendKeys.Send("{TAB}");
+                this.FindForm().SelectNextControl(this, true, true, true, true);
             }
         }
 
