@@ -258,8 +258,9 @@ namespace OneSwingViewer {
             if (rDefaultCond != null) {
                 // One missing book in either the selected list or the search list discards the
                 // whole condition rather than trimming it. For example, a condition naming A and B
-                // with B uninstalled falls back to searching all books.
-                foreach (string srchBook in rDefaultCond.SelectedOswNameList) {
+                // with B uninstalled falls back to searching all books. A built-in's "all books" or
+                // category mark is first turned into its books.
+                foreach (string srchBook in SearchCondControl.getSelectedOswNameList(cda.ContentsList, rDefaultCond.SelectedOswNameList)) {
                     if (string.IsNullOrEmpty(srchBook)) {
                         rDefaultCond = null;
                         break;
@@ -271,7 +272,7 @@ namespace OneSwingViewer {
                 }
             }
             if (rDefaultCond != null) {
-                foreach (string srchBook in rDefaultCond.SrchOswNameList) {
+                foreach (string srchBook in SearchCondControl.getSelectedOswNameList(cda.ContentsList, rDefaultCond.SrchOswNameList)) {
                     if (string.IsNullOrEmpty(srchBook)) {
                         rDefaultCond = null;
                         break;
@@ -497,10 +498,6 @@ namespace OneSwingViewer {
             } else {
                 this.WindowState = option.WindowState;
             }
-            // SplitterDistance must fit the container's current size, so it is set after the
-            // window size is restored.
-            splitContainer_rslt.SplitterDistance = option.FramePos;
-
             // ツールバー表示非表示初期設定
             initToolBar();
 
@@ -519,6 +516,9 @@ namespace OneSwingViewer {
             loadSearchSetting(defaultCond);
 
             setMenuObjection();
+            // SplitterDistance must fit the container's current size and orientation, so it is set
+            // after the window size and the layout are restored.
+            splitContainer_rslt.SplitterDistance = option.FramePos;
 
             // Tabs are built after loadSearchSetting so the "+" marks reflect the selection just
             // loaded.
