@@ -892,7 +892,8 @@ namespace OneSwingViewer
                 for (int i = 0; i < objCB.GetFormats().Length; i++)
                 {
                     string str1 = objCB.GetFormats(true)[i];
-                    obj.SetData(str1, objCB.GetData(str1));
+                    // The plain-text format turns Japanese into "??": it is put back from the Unicode text.
+                    obj.SetData(str1, objCB.GetData(str1 == DataFormats.Text ? DataFormats.UnicodeText : str1));
                 }
                 // The snapshot above must be taken before this line, or the user's clipboard is
                 // lost.
