@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using OneSwingViewer;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>The pop-up lookup window (Search > show external application), driven through its own timer: the key
+    /// is held on the X server (xdotool) and read back by the win32 stand-in.</summary>
+    public class LiaiseWindowTests
+    {
+        [Fact]
+        public void HoldingTheKeyLooksUpTheClipboardTextInEachChosenBook()
+        {
+            string root = Child.NewRoot();
+            Child.Run(root, typeof(LiaiseWindowTests), nameof(LookupBody), new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
+        }
+
+        static void LookupBody()
+        {
+            ViewerRun.WriteBooks();
+            File.WriteAllText(Path.Combine(ViewerRun.Books, "kokugo/honmon/r.jkwc"), "== k3\nhead: りんご\nkey: apple\n\n<p>◇りんご◇ 赤い実</p>\n");
+            ViewerRun.Register(ViewerRun.Books);
+            using (ViewerRun v = new ViewerRun())
+            {
+                OptionInfoForLiaiseWindow option = OptionControlForLiaiseWindow.getInstance().GetOptionInfo();
+                option.JapaneseBook = "kokugo";
+                option.EnglishBook = "eiwa";
+                option.Kf = JetKWLib.KF.KF_FRONT;
+                option.Key = LiaiseWindow.VirtualKeyStates.VK_CONTROL;
+                option.IsUseClipBoard = true;
+                Clipboard.SetText("apple");
+                v.Get<ToolStripMenuItem>("menu_external_app").PerformClick();
+                LiaiseWindow liaise = Child.Field<LiaiseWindow>(v.Main, "liaise");
+
+                using (Process hold = Process.Start("xdotool", "mousemove 300 200 sleep 0.5 keydown ctrl sleep 2 keyup ctrl"))
+                {
+                    v.WaitFor(() => hold.HasExited);
+                }
+                Driver.Pump(500);
+                Assert.True(liaise.Visible, string.Join(" | ", v.Messages));
+                Assert.Equal(new Point(300, 200), liaise.Location);
+                string page = File.ReadAllText(Child.Field<WebBrowser>(liaise, "webBrowserRslt").Url.LocalPath);
+                Assert.Contains("◇りんご◇ 赤い実", page);
+                Assert.Contains("◇ a red fruit", page);
+                Assert.DoesNotContain("a pie of apples", page);
+            }
+        }
+    }
+}
