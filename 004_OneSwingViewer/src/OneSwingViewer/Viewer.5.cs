@@ -739,9 +739,7 @@ namespace OneSwingViewer
                     if (isWebBrowserOswSelectedRange()
                             && catInfo.mTextInyouKinshi == 0)
                     {
-                        IHTMLDocument2 doc = (IHTMLDocument2)this.webBrowserDetail.Document.DomDocument;
-                        IHTMLTxtRange selection = (IHTMLTxtRange)doc.selection.createRange();
-                        StringBuilder strBuilder = new StringBuilder(selection.text);
+                        StringBuilder strBuilder = new StringBuilder(getSelTextFromWebBrowserDetail());
                         if (strBuilder.Length != 0)
                         {
                             // The copied text is followed by a line naming the source dictionary;
@@ -783,9 +781,7 @@ namespace OneSwingViewer
             {
                 return false;
             }
-            IHTMLDocument2 doc = (IHTMLDocument2)this.webBrowserDetail.Document.DomDocument;
-            IHTMLTxtRange selection = (IHTMLTxtRange)doc.selection.createRange();
-            StringBuilder strBuilder = new StringBuilder(selection.text);
+            StringBuilder strBuilder = new StringBuilder(getSelTextFromWebBrowserDetail());
             if (strBuilder.Length == 0)
             {
                 return false;
@@ -862,9 +858,18 @@ namespace OneSwingViewer
             string text = "";
             if (!isWebBrowserOswDocumentBlank())
             {
-                IHTMLDocument2 doc = (IHTMLDocument2)this.webBrowserDetail.Document.DomDocument;
-                IHTMLTxtRange selection = (IHTMLTxtRange)doc.selection.createRange();
-                text = selection.text;
+                try
+                {
+                    IHTMLDocument2 doc = (IHTMLDocument2)this.webBrowserDetail.Document.DomDocument;
+                    IHTMLTxtRange selection = (IHTMLTxtRange)doc.selection.createRange();
+                    text = selection.text;
+                }
+                catch (Exception x) when (x is NotSupportedException || this.webBrowserDetail.Document == null)
+                {
+                    // Mono's WebBrowser gives no DOM, nor a Document after each refresh: the text that select all
+                    // took, else nothing.
+                    text = this.webBrowserDetail.SelectedText;
+                }
             }
 
             return text;

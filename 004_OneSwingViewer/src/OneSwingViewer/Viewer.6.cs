@@ -499,12 +499,27 @@ namespace OneSwingViewer
         private void menu_pageSetting_Click(object sender, EventArgs e)
         {
             //ページ設定
-            printWB.ShowPageSetupDialog();
+            try
+            {
+                printWB.ShowPageSetupDialog();
+            }
+            catch (NotImplementedException x)
+            {
+                // Mono's WebBrowser has no print dialogs.
+                errorLogic(x.Message, false);
+            }
         }
         private void menu_print_Click(object sender, EventArgs e)
         {
             //印刷プレビューダイアログ
-            printWB.ShowPrintPreviewDialog();
+            try
+            {
+                printWB.ShowPrintPreviewDialog();
+            }
+            catch (NotImplementedException x)
+            {
+                errorLogic(x.Message, false);
+            }
         }
         #endregion
 
@@ -776,11 +791,16 @@ namespace OneSwingViewer
                 // The copy is written to a fixed file under the common application data path and
                 // is overwritten each time the menu opens.
                 StreamWriter swHTML = new StreamWriter(fileName);
-                byte[] buf = new byte[webBrowserDetail.DocumentStream.Length];
-                // The whole document stream is read and decoded as UTF-16.
-                webBrowserDetail.DocumentStream.Read(buf, 0, (int)webBrowserDetail.DocumentStream.Length);
-                Encoding encoding = Encoding.GetEncoding("utf-16");
-                string tmp = encoding.GetString(buf);
+                // Mono's WebBrowser gives no DocumentStream: its DocumentText holds the same page.
+                string tmp = webBrowserDetail.DocumentText;
+                if (webBrowserDetail.DocumentStream != null)
+                {
+                    byte[] buf = new byte[webBrowserDetail.DocumentStream.Length];
+                    // The whole document stream is read and decoded as UTF-16.
+                    webBrowserDetail.DocumentStream.Read(buf, 0, (int)webBrowserDetail.DocumentStream.Length);
+                    Encoding encoding = Encoding.GetEncoding("utf-16");
+                    tmp = encoding.GetString(buf);
+                }
                 
                 // When figure quotation is forbidden, image tags are stripped before printing.
                 if (INFO.mZuhanInyouKinshi != 0)
@@ -1317,10 +1337,10 @@ namespace OneSwingViewer
                 contextMenuStrip_wbDetail.Items[1].Enabled = true;
                 contextMenuStrip_wbDetail.Items[3].Enabled = true;
             }
-            else
+            else if (curInfo != null)
             {
-                // This branch reads the catalog of curInfo's dictionary, so curInfo must be set
-                // whenever this menu can open.
+                // This branch reads the catalog of curInfo's dictionary: before any entry is shown
+                // nothing is selected.
                 JETKWCatalogInfo INFO = new JETKWCatalogInfo();
                 cda.GetCatalogInfo(curInfo.ContentNo, ref INFO);
                 if (isWebBrowserOswSelectedRange() == true)

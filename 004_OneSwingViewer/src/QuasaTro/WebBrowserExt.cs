@@ -34,6 +34,10 @@ namespace OneSwingViewer
         private Keys prevKey;
         /// <summary>外部連携の許可フラグ</summary>
         private bool permitConnectOuterLink = false;
+        /// <summary>表示中の頁の文字列</summary>
+        private string pageText = "";
+        /// <summary>全選択した文字列(ブラウザが選択を持たない場合)</summary>
+        private string selectedText = "";
 
 
 
@@ -94,6 +98,20 @@ namespace OneSwingViewer
             set
             {
                 this.isFocus = value;
+            }
+        }
+
+
+
+        /// <summary>
+        /// 全選択した文字列
+        /// </summary>
+        /// <remarks>Mono's WebBrowser has no selection of its own: selectAll keeps the page's text here, until the next page.</remarks>
+        public string SelectedText
+        {
+            get
+            {
+                return selectedText;
             }
         }
         
@@ -294,8 +312,27 @@ namespace OneSwingViewer
         /// </summary>
         public void selectAll()
         {
-            // Document is null until a page has been loaded.
-            Document.ExecCommand(CMD_SELECT_ALL, false, null);
+            // Document is null until a page has been loaded, and under Mono again after each refresh (which a
+            // dialog or a change of Enabled brings); Mono's HtmlDocument carries out no command. There the page's
+            // text stands as the selection.
+            try
+            {
+                Document.ExecCommand(CMD_SELECT_ALL, false, null);
+            }
+            catch (Exception x) when (x is NotImplementedException || Document == null)
+            {
+                selectedText = pageText;
+            }
+        }
+
+
+
+        protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
+        {
+            // A new page starts with nothing selected; its text is kept while Document is there.
+            pageText = Document.Body == null ? "" : Document.Body.InnerText;
+            selectedText = "";
+            base.OnDocumentCompleted(e);
         }
 
 
