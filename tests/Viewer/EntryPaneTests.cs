@@ -13,11 +13,7 @@ namespace Tests.Viewer
     /// each run in a process of its own with its registry and home folder under a temp root.</summary>
     public class EntryPaneTests
     {
-        static void Run(string body)
-        {
-            string root = Child.NewRoot();
-            Child.Run(root, typeof(EntryPaneTests), body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
-        }
+        static void Run(string body) { ViewerRun.InChildren(typeof(EntryPaneTests), body); }
 
         /// <summary>Starts the viewer on the two books; the English one forbids quoting.</summary>
         static ViewerRun Start(out WebBrowserExt pane)

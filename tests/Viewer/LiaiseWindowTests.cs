@@ -16,8 +16,7 @@ namespace Tests.Viewer
         [Fact]
         public void HoldingTheKeyLooksUpTheClipboardTextInEachChosenBook()
         {
-            string root = Child.NewRoot();
-            Child.Run(root, typeof(LiaiseWindowTests), nameof(LookupBody), new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
+            ViewerRun.InChildren(typeof(LiaiseWindowTests), nameof(LookupBody));
         }
 
         static void LookupBody()

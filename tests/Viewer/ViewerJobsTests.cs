@@ -13,11 +13,7 @@ namespace Tests.Viewer
     /// registry and home folder under a temp root.</summary>
     public class ViewerJobsTests
     {
-        static void Run(string body)
-        {
-            string root = Child.NewRoot();
-            Child.Run(root, typeof(ViewerJobsTests), body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
-        }
+        static void Run(string body) { ViewerRun.InChildren(typeof(ViewerJobsTests), body); }
 
         static ViewerRun Start(string oswArgument = "")
         {

@@ -16,11 +16,7 @@ namespace Tests.Viewer
     /// figure page. Each runs in a process of its own with its registry and home folder under a temp root.</summary>
     public class ViewerLinkTests
     {
-        static void Run(string body)
-        {
-            string root = Child.NewRoot();
-            Child.Run(root, typeof(ViewerLinkTests), body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
-        }
+        static void Run(string body) { ViewerRun.InChildren(typeof(ViewerLinkTests), body); }
 
         /// <summary>A book with a colour menu, two entries and a figure; each page's link comes first.</summary>
         static ViewerRun Start()

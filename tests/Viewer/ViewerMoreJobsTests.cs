@@ -14,14 +14,7 @@ namespace Tests.Viewer
     /// process of its own; bodies of one test share their temp root, so a later one sees what an earlier one saved.</summary>
     public class ViewerMoreJobsTests
     {
-        static void Run(params string[] bodies)
-        {
-            string root = Child.NewRoot();
-            foreach (string body in bodies)
-            {
-                Child.Run(root, typeof(ViewerMoreJobsTests), body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
-            }
-        }
+        static void Run(params string[] bodies) { ViewerRun.InChildren(typeof(ViewerMoreJobsTests), bodies); }
 
         /// <summary>Starts the viewer on the books of the test's root, written and registered by the first start.</summary>
         static ViewerRun Start(string oswArgument = "")

@@ -43,6 +43,17 @@ namespace Tests.Viewer
             File.WriteAllText(path, text);
         }
 
+        /// <summary>Runs the bodies of <paramref name="type"/> one after the other, each in a process of its own on one
+        /// temp root with its registry and home folder, so a later body sees what an earlier one saved.</summary>
+        public static void InChildren(Type type, params string[] bodies)
+        {
+            string root = Child.NewRoot();
+            foreach (string body in bodies)
+            {
+                Child.Run(root, type, body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
+            }
+        }
+
         public static void Register(string folders)
         {
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\Pelvitia\oneswing").SetValue("oneswingfolderEx", folders);

@@ -18,15 +18,7 @@ namespace Tests.Viewer
     /// </summary>
     public class ViewerSettingsJobsTests
     {
-        /// <summary>Runs the bodies one after the other, each in a process of its own on the same root and home.</summary>
-        static void Run(params string[] bodies)
-        {
-            string root = Child.NewRoot();
-            foreach (string body in bodies)
-            {
-                Child.Run(root, typeof(ViewerSettingsJobsTests), body, new Dictionary<string, string> { { "HOME", Path.Combine(root, "home") } });
-            }
-        }
+        static void Run(params string[] bodies) { ViewerRun.InChildren(typeof(ViewerSettingsJobsTests), bodies); }
 
         static ViewerRun Start()
         {
