@@ -85,7 +85,8 @@ namespace Mono.WebKit
                     }
                     else if (name == "a" || name == "/a")
                     {
-                        href = name == "a" && Element.Attribute(tag.Groups[3].Value, "href") != "" ? Element.Attribute(tag.Groups[3].Value, "href") : null;
+                        href = name == "a" ? Element.Attribute(tag.Groups[3].Value, "href") : "";
+                        href = href == "" ? null : href;
                     }
                     else if (name == "img")
                     {

@@ -137,22 +137,15 @@ namespace Tests.Viewer
                 WebBrowser browser = v.Get<WebBrowser>("webBrowserDetail");
                 v.Get<ToolStripMenuItem>("menu_viewHistory").PerformClick();
                 Assert.Equal(new[] { "banana" }, history.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
-                ClickItem(history, 0);
+                ViewerRun.ClickRow(history, 0);
                 v.WaitFor(() => browser.DocumentText.Contains("long yellow fruit"));
                 v.Get<ToolStripMenuItem>("menu_showSrchHistory").PerformClick();
                 Assert.Equal(new[] { "banana" }, history.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
                 v.Get<ListView>("listViewTitles").Items.Clear();
-                ClickItem(history, 0);
+                ViewerRun.ClickRow(history, 0);
                 v.WaitFor(() => v.Results.Length > 0);
                 Assert.Equal(new[] { "banana" }, v.Results);
             }
-        }
-
-        /// <summary>Selects a row and raises the list's Click, as a mouse click on it does.</summary>
-        static void ClickItem(ListView list, int row)
-        {
-            list.Items[row].Selected = true;
-            ViewerRun.Raise(list, "OnClick", System.EventArgs.Empty);
         }
 
         [Fact]

@@ -93,20 +93,29 @@ namespace Tests.Viewer
                 .Invoke(control, new object[] { e });
         }
 
-        /// <summary>Runs <paramref name="act"/> once on the first form of type T that is shown, also inside its modal loop.</summary>
+        /// <summary>Runs <paramref name="act"/> once on the first form of type T that is shown, also inside its modal loop,
+        /// once the form has settled.</summary>
         public static void OnShown<T>(Action<T> act) where T : Form
         {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form != null)
                 {
                     timer.Dispose();
+                    Pump(300);
                     act(form);
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Selects a row and raises the list's Click, as a mouse click on it does.</summary>
+        public static void ClickRow(ListView list, int row)
+        {
+            list.Items[row].Selected = true;
+            Raise(list, "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Types the text and presses the search button; waits for the result list.</summary>

@@ -37,50 +37,10 @@ namespace Tests.Viewer
             Assert.Empty(v.Messages);
         }
 
-        /// <summary>Once a form of type T shows (a modal dialog opened after this call), runs the action on it.</summary>
-        static void When<T>(Action<T> action) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    ViewerRun.Pump(300);
-                    action(form);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Presses a button of a form as a click does: the mouse's release re-arms the buttons' guard
-        /// against double clicks, and their guard against clicks just after enabling passes.</summary>
+        /// <summary>Presses a button of a form as a click does (ViewerRun.Press).</summary>
         static void Press(Form form, string button)
         {
-            Rearm(Child.Field<Button>(form, button)).PerformClick();
-        }
-
-        static Button Rearm(Button b)
-        {
-            ViewerRun.Pump(300);
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(b, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0) });
-            return b;
-        }
-
-        /// <summary>A headword or full-text search with the search button, pressed again as often as needed.</summary>
-        static string[] Search(ViewerRun v, string text)
-        {
-            Rearm(v.Get<Button>("button_srch"));
-            return v.Search(text);
-        }
-
-        /// <summary>Clicks a row of a list.</summary>
-        static void ClickRow(ListView list, int index)
-        {
-            list.Items[index].Selected = true;
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            ViewerRun.Press(Child.Field<Button>(form, button));
         }
 
         static string[] Rows(ListView list) { return list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
@@ -95,9 +55,9 @@ namespace Tests.Viewer
             using (ViewerRun v = Start())
             {
                 v.Search("apple", "button_kindFront");
-                ClickRow(v.Get<ListView>("listViewTitles"), 1);
+                ViewerRun.ClickRow(v.Get<ListView>("listViewTitles"), 1);
                 v.WaitFor(() => v.Get<Button>("button_add").Enabled);
-                When<InputBox>(box => { box.InputText = "pie mark"; Press(box, "button_regist"); });
+                ViewerRun.OnShown<InputBox>(box => { box.InputText = "pie mark"; Press(box, "button_regist"); });
                 Press(v.Viewer, "button_add");
                 Press(v.Viewer, "button_HistBookMark");
                 Assert.Equal(new[] { "pie mark" }, Rows(v.Get<ListView>("listView_History")));
@@ -112,7 +72,7 @@ namespace Tests.Viewer
                 ListView marks = v.Get<ListView>("listView_History");
                 Press(v.Viewer, "button_HistBookMark");
                 Assert.Equal(new[] { "pie mark" }, Rows(marks));
-                ClickRow(marks, 0);
+                ViewerRun.ClickRow(marks, 0);
                 WebBrowser browser = v.Get<WebBrowser>("webBrowserDetail");
                 v.WaitFor(() => browser.DocumentText.Contains("of apples") && v.Get<Button>("button_restoreSrch").Visible);
                 Press(v.Viewer, "button_restoreSrch");
@@ -200,7 +160,7 @@ namespace Tests.Viewer
         /// <summary>Opens Search > Search conditions and runs the action on the dialog.</summary>
         static void Conditions(ViewerRun v, Action<SearchCondWindow> action)
         {
-            When(action);
+            ViewerRun.OnShown(action);
             v.Get<ToolStripMenuItem>("menu_fixedFormSrchSetting").PerformClick();
         }
 
@@ -225,7 +185,7 @@ namespace Tests.Viewer
                 v.Click("button_fullText");
                 Conditions(v, dialog =>
                 {
-                    When<InputBox>(box => { box.InputText = "full text"; Press(box, "button_regist"); });
+                    ViewerRun.OnShown<InputBox>(box => { box.InputText = "full text"; Press(box, "button_regist"); });
                     Press(dialog, "button_save");
                     Select(dialog, "full text");
                     Press(dialog, "button_def");
@@ -233,9 +193,9 @@ namespace Tests.Viewer
                 });
                 Assert.True(Condition("full text").IsDefault);
                 v.Click("button_kindFront");
-                Assert.Equal(new[] { "apple", "apple pie" }, Search(v, "apple"));
+                Assert.Equal(new[] { "apple", "apple pie" }, v.Search("apple"));
                 Conditions(v, dialog => { Select(dialog, "full text"); Press(dialog, "button_ok"); });
-                Assert.Equal(new[] { "pineapple", "banana" }, Search(v, "yellow"));
+                Assert.Equal(new[] { "pineapple", "banana" }, v.Search("yellow"));
                 // left in headword mode: the close keeps that as the last condition, which the default outranks
                 Press(v.Viewer, "button_kindFront");
                 v.WaitFor(() => Header(v) == "0 " + MsgControl.getInstance().Get("INFO_ITEMS"));
@@ -247,7 +207,7 @@ namespace Tests.Viewer
         {
             using (ViewerRun v = Start())
             {
-                Assert.Equal(new[] { "pineapple", "banana" }, Search(v, "yellow"));
+                Assert.Equal(new[] { "pineapple", "banana" }, v.Search("yellow"));
             }
         }
 
@@ -263,7 +223,7 @@ namespace Tests.Viewer
             {
                 Conditions(v, dialog =>
                 {
-                    When<InputBox>(box => { box.InputText = "mine"; Press(box, "button_regist"); });
+                    ViewerRun.OnShown<InputBox>(box => { box.InputText = "mine"; Press(box, "button_regist"); });
                     Press(dialog, "button_save");
                     Select(dialog, "mine");
                     Press(dialog, "button_ok");
@@ -285,7 +245,7 @@ namespace Tests.Viewer
                 });
                 Assert.Equal(new[] { KOKUGO_FULL_TEXT }, SearchCondControl.getInstance().get().Where(c => c.IsDefault).Select(c => c.SettingName));
                 // OK applied the built-in (the Japanese books' full text); then left in headword mode, as above
-                Assert.Equal(new[] { "いぬ" }, Search(v, "dog"));
+                Assert.Equal(new[] { "いぬ" }, v.Search("dog"));
                 Press(v.Viewer, "button_kindFront");
                 v.WaitFor(() => Header(v) == "0 " + MsgControl.getInstance().Get("INFO_ITEMS"));
                 Close(v);
@@ -297,7 +257,7 @@ namespace Tests.Viewer
             using (ViewerRun v = Start())
             {
                 // the Japanese books' full text: a headword search of all books would find nothing
-                Assert.Equal(new[] { "いぬ" }, Search(v, "dog"));
+                Assert.Equal(new[] { "いぬ" }, v.Search("dog"));
             }
         }
 
@@ -309,7 +269,7 @@ namespace Tests.Viewer
             using (ViewerRun v = Start())
             {
                 string viewer = null, engine = null;
-                When<InfoForm>(box =>
+                ViewerRun.OnShown<InfoForm>(box =>
                 {
                     viewer = Child.Field<Label>(box, "lblAppVer").Text;
                     engine = Child.Field<Label>(box, "lblEnginVer").Text;

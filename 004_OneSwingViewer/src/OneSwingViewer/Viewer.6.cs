@@ -792,8 +792,7 @@ namespace OneSwingViewer
                 // The copy is written to a fixed file under the common application data path and
                 // is overwritten each time the menu opens.
                 StreamWriter swHTML = new StreamWriter(fileName);
-                // Mono's WebBrowser gives no DocumentStream: its DocumentText holds the same page.
-                string tmp = webBrowserDetail.DocumentText;
+                string tmp;
                 if (webBrowserDetail.DocumentStream != null)
                 {
                     byte[] buf = new byte[webBrowserDetail.DocumentStream.Length];
@@ -801,6 +800,11 @@ namespace OneSwingViewer
                     webBrowserDetail.DocumentStream.Read(buf, 0, (int)webBrowserDetail.DocumentStream.Length);
                     Encoding encoding = Encoding.GetEncoding("utf-16");
                     tmp = encoding.GetString(buf);
+                }
+                else
+                {
+                    // Mono's WebBrowser gives no DocumentStream: its DocumentText holds the same page.
+                    tmp = webBrowserDetail.DocumentText;
                 }
                 
                 // When figure quotation is forbidden, image tags are stripped before printing.
