@@ -40,10 +40,16 @@ namespace Tests.Viewer
                 {
                     v.WaitFor(() => hold.HasExited);
                 }
-                Driver.Pump(500);
                 Assert.True(liaise.Visible, string.Join(" | ", v.Messages));
                 Assert.Equal(new Point(300, 200), liaise.Location);
-                string page = File.ReadAllText(Child.Field<WebBrowser>(liaise, "webBrowserRslt").Url.LocalPath);
+                // The window writes its page as each book's search completes: wait until both books' entries are in.
+                string page = "";
+                v.WaitFor(() =>
+                {
+                    System.Uri url = Child.Field<WebBrowser>(liaise, "webBrowserRslt").Url;
+                    page = url != null && File.Exists(url.LocalPath) ? File.ReadAllText(url.LocalPath) : "";
+                    return page.Contains("◇りんご◇ 赤い実") && page.Contains("◇ a red fruit");
+                });
                 Assert.Contains("◇りんご◇ 赤い実", page);
                 Assert.Contains("◇ a red fruit", page);
                 Assert.DoesNotContain("a pie of apples", page);
