@@ -57,9 +57,16 @@ namespace Mono.WebKit
         public void Reload(ReloadOption option) => Reload();
         public void Stop() => browser.Stop();
 
-        /// <summary>Records a finished load: a revisited entry becomes current, a new one drops the forward entries.</summary>
+        /// <summary>Records a finished load: a revisited entry becomes current, a new one drops the forward entries.
+        /// As in a browser, a load of the current entry's URL keeps that entry, and the first page takes the place of
+        /// the blank page the history starts with.</summary>
         internal void Commit(string url, int at)
         {
+            if (at < 0 && index >= 0 && (urls[index] == url || urls.Count == 1 && urls[0] == "about:blank"))
+            {
+                urls[index] = url;
+                at = index;
+            }
             if (at < 0)
             {
                 urls.RemoveRange(index + 1, urls.Count - index - 1);

@@ -115,6 +115,26 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void TheBackAndForwardButtonsFollowThePagesViewed() { Run(nameof(BackAndForwardBody)); }
+
+        static void BackAndForwardBody()
+        {
+            using (ViewerRun v = Start("eiwa"))
+            {
+                Button back = v.Get<Button>("button_back"), forward = v.Get<Button>("button_forward");
+                WebBrowser browser = v.Get<WebBrowser>("webBrowserDetail");
+                v.Search("apple");
+                Select(v, 0, "red");
+                Select(v, 1, "a pie of");
+                v.WaitFor(() => back.Enabled);
+                Assert.False(forward.Enabled);
+                v.Click("button_back");
+                v.WaitFor(() => browser.DocumentText.Contains("red") && forward.Enabled);
+                Assert.False(back.Enabled);
+            }
+        }
+
+        [Fact]
         public void SearchedWordsAndViewedEntriesAreKeptOverARestartAndReopenFromTheHistory() { Run(nameof(HistoryFirstBody), nameof(HistorySecondBody)); }
 
         static void HistoryFirstBody()

@@ -333,6 +333,9 @@ namespace OneSwingViewer
             pageText = Document.Body == null ? "" : Document.Body.InnerText;
             selectedText = "";
             base.OnDocumentCompleted(e);
+            // Mono's WebBrowser never raises these two: the back and forward buttons follow the history from here.
+            OnCanGoBackChanged(EventArgs.Empty);
+            OnCanGoForwardChanged(EventArgs.Empty);
         }
 
 
