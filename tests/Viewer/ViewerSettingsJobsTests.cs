@@ -13,7 +13,8 @@ namespace Tests.Viewer
 {
     /// <summary>
     /// The viewer's jobs whose settings outlive a window: bookmarks, layout and saved search conditions (each kept over a
-    /// close and a new start, i.e. a second process on the same home folder), and the version box. Dialogs are answered
+    /// close and a new start, i.e. a second process on the same home folder), the language (the window the program
+    /// restarts), and the version box. Dialogs are answered
     /// from inside their modal loops (When).
     /// </summary>
     public class ViewerSettingsJobsTests
@@ -258,6 +259,27 @@ namespace Tests.Viewer
             {
                 // the Japanese books' full text: a headword search of all books would find nothing
                 Assert.Equal(new[] { "いぬ" }, v.Search("dog"));
+            }
+        }
+
+        [Fact]
+        public void TheLanguageOptionGivesTheRestartedWindowItsTexts() { Run(nameof(LanguageBody)); }
+
+        static void LanguageBody()
+        {
+            using (ViewerRun v = Start())
+            {
+                Assert.Equal("ファイル", v.Get<ToolStripMenuItem>("menu_file").Text);
+                ViewerRun.OnShown<ConfirmForm>(c => Press(c, "button_yes"));
+                ViewerRun.OnShown<Option>(o =>
+                {
+                    Child.Field<ComboBox>(o, "combo_culture").SelectedIndex = 1;
+                    Press(o, "button_ok");
+                });
+                v.Get<ToolStripMenuItem>("menu_envSetting").PerformClick();
+                List<OneSwingViewer.Viewer> viewers = Child.Field<List<OneSwingViewer.Viewer>>(v.Main, "viewers");
+                v.WaitFor(() => viewers.Count == 1 && viewers[0] != v.Viewer);
+                Assert.Equal("File", Child.Field<ToolStripMenuItem>(viewers[0], "menu_file").Text);
             }
         }
 
