@@ -14,8 +14,7 @@ namespace Tests.Viewer
     /// <summary>
     /// The viewer's jobs whose settings outlive a window: bookmarks, layout and saved search conditions (each kept over a
     /// close and a new start, i.e. a second process on the same home folder), the language (the window the program
-    /// restarts), and the version box. Dialogs are answered
-    /// from inside their modal loops (When).
+    /// restarts), and the version box. Dialogs are answered from inside their modal loops (ViewerRun.OnShown).
     /// </summary>
     public class ViewerSettingsJobsTests
     {
