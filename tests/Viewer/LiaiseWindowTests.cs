@@ -10,7 +10,10 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>The pop-up lookup window (Search > show external application), driven through its own timer: the key
-    /// is held on the X server (xdotool) and read back by the win32 stand-in.</summary>
+    /// is held on the X server (xdotool) and read back by the win32 stand-in. The held key and the clipboard belong to the
+    /// whole display, which the other tests share, so this test runs alone.</summary>
+    [CollectionDefinition(nameof(LiaiseWindowTests), DisableParallelization = true)]
+    [Collection(nameof(LiaiseWindowTests))]
     public class LiaiseWindowTests
     {
         [Fact]
@@ -36,11 +39,16 @@ namespace Tests.Viewer
                 v.Get<ToolStripMenuItem>("menu_external_app").PerformClick();
                 LiaiseWindow liaise = Child.Field<LiaiseWindow>(v.Main, "liaise");
 
-                using (Process hold = Process.Start("xdotool", "mousemove 300 200 sleep 0.5 keydown ctrl sleep 2 keyup ctrl"))
+                Process.Start("xdotool", "mousemove 300 200 sleep 0.5 keydown ctrl").WaitForExit();
+                try
                 {
-                    v.WaitFor(() => hold.HasExited);
+                    // The key is let go once the window shows, so that one lookup runs (each further 0.5 s held starts another).
+                    v.WaitFor(() => liaise.Visible);
                 }
-                Assert.True(liaise.Visible, string.Join(" | ", v.Messages));
+                finally
+                {
+                    Process.Start("xdotool", "keyup ctrl").WaitForExit();
+                }
                 Assert.Equal(new Point(300, 200), liaise.Location);
                 // The window writes its page as each book's search completes: wait until both books' entries are in.
                 string page = "";
