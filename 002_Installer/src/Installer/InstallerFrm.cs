@@ -157,8 +157,8 @@ namespace Installer
             this.panel1.Width = this.ClientSize.Width;
             this.webBrowser1.Top = 0;
             this.webBrowser1.Left = 0;
-            this.webBrowser1.Width = this.panel0.Width;
-            this.webBrowser1.Height = this.panel0.Height;
+            this.webBrowser1.Width = this.panel1.Width;
+            this.webBrowser1.Height = this.panel1.Height;
 
             this.Text = mInstall.bookInfo.mTitle + " " + mThisTitle;
 
