@@ -93,7 +93,7 @@ namespace JetKWLib
       private void Init()
       {
         IConnectionPoint connectionPoint = null;
-        Guid eventsGuid = new Guid(new byte[] { 167, 203, 131, 161, 68, 124, 226, 79, 148, 248, 241, 201, 113, 199, 109, 101 });
+        Guid eventsGuid = typeof(_ICJetKWFindParameterEvents).GUID;
         m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
         m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new ArrayList();
