@@ -1288,7 +1288,7 @@ namespace JETKW_NAME_SPACE
 				matchStart++; //引用符の分すすめる　
 				// start is advanced so the next IndexOf looks past this call. The string itself is
 				// never changed, and only the referenced images are extracted.
-				start += mJetKWEnts[contentNo].DeployContentRoot.Length + filePath.Length;
+				start = matchEnd + 2;
 
 				// setImage paths are resolved under pmenu\ in both the source and the deploy tree.
 				filePath = DIR_PMENU + filePath;
@@ -2137,10 +2137,11 @@ namespace JETKW_NAME_SPACE
 					{
 						// An empty target or one beginning with '#' is joined onto argument 1 to
 						// link within the body text.
-						if (string.IsNullOrEmpty(values[3]) || values[3][0].Equals('#'))
+						string linkTarget = values.Length > 3 ? values[3] : "";
+						if (string.IsNullOrEmpty(linkTarget) || linkTarget[0].Equals('#'))
 						{
 							// 本文参照 or アンカー参照
-							html = CreateLink(contentNo, values[1] + values[3], html, start, end);
+							html = CreateLink(contentNo, values[1] + linkTarget, html, start, end);
 							continue;
 						}
 					}
