@@ -83,7 +83,13 @@ namespace OneSwingViewer
         public void Dispose()
         {
             // 自分自身を破棄
-            info = null;
+            lock (lockObject)
+            {
+                if (info == this)
+                {
+                    info = null;
+                }
+            }
         }
 
         #endregion
