@@ -21,6 +21,9 @@ namespace OneSwingViewer
 		// このコンボボックスがフォーカスを持っているかを調べる
 		private IsFocusControlHandler isFocus;
 
+		// focusNextControl が次のコントロールへ要求を渡している最中か
+		private bool isWalkingNext;
+
 		public ComboBoxExt()
 		{
 			// On gaining focus it reports itself through NotifyFocus, so the owner can track which
@@ -194,8 +197,9 @@ namespace OneSwingViewer
 		}
 
 		/// <summary>
-		/// Hidden or disabled controls pass the request along the chain. A closed chain made
-		/// entirely of unfocusable controls recurses without end.
+		/// Hidden or disabled controls pass the request along the chain. Moving forward, a
+		/// request that returns to a control already passing it on stops there; moving back, a
+		/// closed chain made entirely of unfocusable controls recurses without end.
 		/// </summary>
 		public void focusNextControl()
 		{
@@ -203,9 +207,17 @@ namespace OneSwingViewer
 			{
 				this.Focus();
 			}
-			else
+			else if (!isWalkingNext)
 			{
-				next();
+				isWalkingNext = true;
+				try
+				{
+					next();
+				}
+				finally
+				{
+					isWalkingNext = false;
+				}
 			}
 		}
 
