@@ -1053,6 +1053,7 @@ namespace OneSwingViewer
             this.fctrl.escapeFocus();
             if (this.webBrowserRslt.CanGoBack)
             {
+                this.isHistorybckOrFwd = true;
                 this.webBrowserRslt.GoBack();
             }
         }
@@ -1064,6 +1065,7 @@ namespace OneSwingViewer
             this.fctrl.escapeFocus();
             if (this.webBrowserRslt.CanGoForward)
             {
+                this.isHistorybckOrFwd = true;
                 this.webBrowserRslt.GoForward();
             }
         }
