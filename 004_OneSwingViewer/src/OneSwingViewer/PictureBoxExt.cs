@@ -49,9 +49,9 @@ namespace OneSwingViewer
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			// ボーダーの部分とかぶるので、補正
-			Rectangle rect = pe.ClipRectangle;
-			// The clip rectangle is shifted down 3 pixels so the text does not overlap the border.
-			// During a partial repaint this rectangle is only the invalidated part.
+			Rectangle rect = this.ClientRectangle;
+			// The client rectangle is shifted down 3 pixels so the text does not overlap the border.
+			// During a partial repaint this rectangle is still the whole client area.
 			rect.Y += 3;
 
 			// A new drawer and brush are created on every paint.
