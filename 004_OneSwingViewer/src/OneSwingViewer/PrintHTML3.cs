@@ -289,10 +289,9 @@ namespace OneSwingViewer
                 sb.Append("\n").Append(aTitle).Append(CommonHtml.TAG_BR).Append("\n");
             }
 
-            // The img tag has no closing ">", so the following "</body>" is read as part of the
-            // tag.
+            // The img tag is closed with ">" before the following "</body>".
             sb.Append(TAG_IMG).Append(" ").Append(ATTR_SRC).Append("\""); 
-            sb.Append(dstFile).Append("\"");
+            sb.Append(dstFile).Append("\"").Append(CommonHtml.TAG_CLOSE).Append("\n");
 
             sb.Append(CommonHtml.TAG_BODY_END).Append("\n");
             sb.Append(CommonHtml.TAG_HTML_END).Append("\n");
