@@ -458,7 +458,7 @@ namespace OneSwingViewer
             {
                 // 終了
                 case Keys.Escape:
-                    Close();
+                    button_cancel_Click(sender, e);
                     break;
                 // 削除
                 case Keys.Return:
