@@ -923,7 +923,7 @@ namespace OneSwingViewer
             searchResClear(true);
             if (info == null)
             {
-                initSrchOpt(info.SrchCond);
+                initSrchOpt(this.srchInfo.SrchCond);
                 return;
             }
             this.srchInfo.Anchor = info.Anchor;
@@ -991,7 +991,7 @@ namespace OneSwingViewer
             searchResClear(true);
             if (info == null)
             {
-                initSrchOpt(info.SrchCond);
+                initSrchOpt(this.srchInfo.SrchCond);
                 return false;
             }
             this.srchInfo.IsDefault = info.IsDefault;
