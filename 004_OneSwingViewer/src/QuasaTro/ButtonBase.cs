@@ -33,6 +33,8 @@ namespace OneSwingViewer
         private IsFocusControlHandler isFocus = null;
         /// <summary>クリックフラグ</summary>
         private bool isClick = false;
+        /// <summary>Tab移動中フラグ</summary>
+        private bool isWalkingNext = false;
 
         /// <summary>
         /// コンストラクタ
@@ -428,14 +430,23 @@ namespace OneSwingViewer
         public void focusNextControl()
         {
             // A hidden or disabled control passes the request along in the same direction. The
-            // walk continues until it reaches a visible, enabled control or the end of the chain.
+            // walk continues until it reaches a visible, enabled control or the end of the chain,
+            // or comes back to a control it has already passed.
             if (this.Visible && this.Enabled)
             {
                 this.Focus();
             }
-            else
+            else if (! isWalkingNext)
             {
-                next();
+                isWalkingNext = true;
+                try
+                {
+                    next();
+                }
+                finally
+                {
+                    isWalkingNext = false;
+                }
             }
         }
 
