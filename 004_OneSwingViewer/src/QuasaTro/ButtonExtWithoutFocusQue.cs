@@ -44,13 +44,41 @@ namespace OneSwingViewer
         /// <param name="e"></param>
         protected override void OnClick(EventArgs e)
         {
-            // Raise Click only once per press. The flag is cleared on KeyUp or MouseUp, so a
-            // double click does not raise it twice.
+            // Raise Click only once per press. The flag is cleared on key or mouse press and
+            // release, so a double click does not raise it twice.
             if (!isClick)
             {
                 base.OnClick(e);
                 isClick = true;
             }
+        }
+
+
+
+        /// <summary>
+        /// KeyDown
+        /// </summary>
+        /// <param name="kevent"></param>
+        protected override void OnKeyDown(KeyEventArgs kevent)
+        {
+            // A new key press allows the next click.
+            isClick = false;
+
+            base.OnKeyDown(kevent);
+        }
+
+
+
+        /// <summary>
+        /// MouseDown
+        /// </summary>
+        /// <param name="mevent"></param>
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            // A new mouse press allows the next click.
+            isClick = false;
+
+            base.OnMouseDown(mevent);
         }
 
 
