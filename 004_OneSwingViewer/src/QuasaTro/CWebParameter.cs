@@ -192,7 +192,7 @@ namespace OneSwingViewer
             string param = url[1].Split('#')[0];
             
             //パラメータチェック
-            if (param[0].Equals(WEB_PARAM_HEADER))
+            if (param.Length > 0 && param[0].Equals(WEB_PARAM_HEADER))
                 param = param.Substring(1);
 
             //パラメータ解析
