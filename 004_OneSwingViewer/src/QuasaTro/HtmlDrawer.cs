@@ -80,8 +80,8 @@ namespace OneSwingViewer
                                 imageWidht = (int)(image.Width * rate);
                             }
 
-                            // This vertical offset is computed from the unscaled image height.
-                            int inTopPadding = (aRC.Height - image.Height) / 2 - 2;
+                            // This vertical offset is computed from the drawn image height.
+                            int inTopPadding = (aRC.Height - imageHeight) / 2 - 2;
 
                             // 図形をちょっと様子を見ながら表示してみる。
                             Rectangle imageArea = new Rectangle(
@@ -98,7 +98,7 @@ namespace OneSwingViewer
                                 model = getImageAttributes(SystemColors.WindowText);
 
                             aGrap.DrawImage(image,
-                                imageArea, 0, 0, imageWidht, imageHeight,
+                                imageArea, 0, 0, image.Width, image.Height,
                                 GraphicsUnit.Pixel, model);
 
                             // aImageMargin is the gap left after an image before the next element.
@@ -159,9 +159,9 @@ namespace OneSwingViewer
                 {
                     string data = sepSurrogatePair(E.mData);
                     data = HttpUtility.HtmlDecode(data);
-                    // The width here shrinks by aLeft, unlike the IMG, SUP and SUB cases, which
-                    // keep the full area width.
-                    Rectangle drawRectangle = new Rectangle(aLeft, aRC.Y, aRC.Width - aLeft, aRC.Height);
+                    // The width here shrinks by the space already used, unlike the IMG, SUP and
+                    // SUB cases, which keep the full area width.
+                    Rectangle drawRectangle = new Rectangle(aLeft, aRC.Y, aRC.Right - aLeft, aRC.Height);
                     aGrap.DrawString(data, aFont, aBrsh, drawRectangle, sf);
                     Size drawSize = new Size(drawRectangle.Width, drawRectangle.Height);
                     aLeft += TextRenderer.MeasureText(aGrap, data, aFont, drawSize, TextFormatFlags.NoPadding).Width;
@@ -288,7 +288,7 @@ namespace OneSwingViewer
                             E.mAttriute[j - 1] = no3[0].Trim();
                             // Quotes are trimmed from the value, and placeholder characters are
                             // turned back into spaces afterwards.
-                            E.mValue[j - 1] = no3[1].Trim().Trim('"').Trim('\'');
+                            E.mValue[j - 1] = (no3.Length > 1 ? no3[1] : "").Trim().Trim('"').Trim('\'');
                             E.mValue[j - 1] = ConveControlCodeInLiteral(E.mValue[j - 1]);
                         }
 
