@@ -24,6 +24,9 @@ namespace OneSwingViewer
 		// このチェックボックスがフォーカスを持っているかを調べる
 		private IsFocusControlHandler isFocus;
 
+		// focusNextControl が次のコントロールへ要求を渡している最中か
+		private bool isWalkingNext;
+
 		public CheckBoxExt()
 		{
 			this.GotFocus += new EventHandler(this.gotFocus);
@@ -258,9 +261,17 @@ namespace OneSwingViewer
 			{
 				this.Focus();
 			}
-			else
+			else if (!isWalkingNext)
 			{
-				next();
+				isWalkingNext = true;
+				try
+				{
+					next();
+				}
+				finally
+				{
+					isWalkingNext = false;
+				}
 			}
 		}
 

@@ -29,6 +29,9 @@ namespace OneSwingViewer
 		// このテキストボックスがフォーカスを持っているかを調べる
 		private IsFocusControlHandler isFocus;
 
+		// focusNextControl が次のコントロールへ要求を渡している最中か
+		private bool isWalkingNext;
+
 		public TextBoxExt()
 		{
 			// On gaining focus it reports itself through NotifyFocus, so the owner can track the
@@ -231,8 +234,9 @@ namespace OneSwingViewer
 		}
 
 		/// <summary>
-		/// Hidden or disabled boxes forward the move. A closed chain of unfocusable controls
-		/// recurses without end.
+		/// Hidden or disabled boxes forward the move. Moving forward, a request that returns to a
+		/// box already passing it on stops there; moving back, a closed chain of unfocusable
+		/// controls recurses without end.
 		/// </summary>
 		public void focusNextControl()
 		{
@@ -240,9 +244,17 @@ namespace OneSwingViewer
 			{
 				this.Focus();
 			}
-			else
+			else if (!isWalkingNext)
 			{
-				next();
+				isWalkingNext = true;
+				try
+				{
+					next();
+				}
+				finally
+				{
+					isWalkingNext = false;
+				}
 			}
 		}
 

@@ -23,6 +23,8 @@ namespace OneSwingViewer
         private SetControlEventHandler notifyFocus = null;
         /// <summary>フォーカス制御ハンドラ</summary>
         private IsFocusControlHandler isFocus = null;
+        /// <summary>Tab移動中フラグ</summary>
+        private bool isWalkingNext = false;
 
         /// <summary>
         /// コンストラクタ
@@ -259,14 +261,22 @@ namespace OneSwingViewer
         public void focusNextControl()
         {
             // A hidden or disabled tab control hands the request to its own TabNext, continuing
-            // the walk.
+            // the walk until it comes back to a control it has already passed.
             if (this.Visible && this.Enabled)
             {
                 this.Focus();
             }
-            else
+            else if (! isWalkingNext)
             {
-                next();
+                isWalkingNext = true;
+                try
+                {
+                    next();
+                }
+                finally
+                {
+                    isWalkingNext = false;
+                }
             }
         }
 

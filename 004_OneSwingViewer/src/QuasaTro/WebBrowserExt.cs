@@ -30,6 +30,8 @@ namespace OneSwingViewer
         private SetControlEventHandler notifyFocus = null;
         /// <summary>フォーカス制御ハンドラ</summary>
         private IsFocusControlHandler isFocus = null;
+        /// <summary>Tab移動中フラグ</summary>
+        private bool isWalkingNext = false;
         /// <summary>前回押下キーの記憶用</summary>
         private Keys prevKey;
         /// <summary>外部連携の許可フラグ</summary>
@@ -559,14 +561,22 @@ namespace OneSwingViewer
         public void focusNextControl()
         {
             // A hidden or disabled browser hands the request to its own TabNext, continuing the
-            // walk.
+            // walk until it comes back to a control it has already passed.
             if (this.Visible && this.Enabled)
             {
                 this.Focus();
             }
-            else
+            else if (! isWalkingNext)
             {
-                next();
+                isWalkingNext = true;
+                try
+                {
+                    next();
+                }
+                finally
+                {
+                    isWalkingNext = false;
+                }
             }
         }
 
