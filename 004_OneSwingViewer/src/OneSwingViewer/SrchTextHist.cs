@@ -83,7 +83,13 @@ namespace OneSwingViewer
         public void Dispose()
         {
             // 自分自身を破棄
-            hist = null;
+            lock (lockObject)
+            {
+                if (hist == this)
+                {
+                    hist = null;
+                }
+            }
         }
 
         #endregion
