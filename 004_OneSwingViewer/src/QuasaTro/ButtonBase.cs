@@ -119,9 +119,9 @@ namespace OneSwingViewer
         /// <param name="e"></param>
         protected override void OnClick(EventArgs e)
         {
-            // Only the first OnClick between releases is handled. Later ones are ignored until a
-            // KeyUp or MouseUp resets isClick, which keeps a double click from raising Click
-            // twice.
+            // Only the first OnClick between presses is handled. Later ones are ignored until a
+            // key or mouse press or release resets isClick, which keeps a double click from
+            // raising Click twice.
             if (! isClick)
             {
                 TimeSpan t = DateTime.Now - changeEnable;
@@ -135,6 +135,30 @@ namespace OneSwingViewer
                 // same press cannot raise Click afterwards.
                 isClick = true;
             }
+        }
+
+        /// <summary>
+        /// KeyDown
+        /// </summary>
+        /// <param name="kevent"></param>
+        protected override void OnKeyDown(KeyEventArgs kevent)
+        {
+            // A new key press re-arms the click.
+            isClick = false;
+
+            base.OnKeyDown(kevent);
+        }
+
+        /// <summary>
+        /// MouseDown
+        /// </summary>
+        /// <param name="mevent"></param>
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            // A new mouse press re-arms the click.
+            isClick = false;
+
+            base.OnMouseDown(mevent);
         }
 
         /// <summary>
