@@ -55,7 +55,7 @@ namespace JetKWLib
       private void Init()
       {
         IConnectionPoint connectionPoint = null;
-        Guid eventsGuid = new Guid(new byte[] { 49, 28, 161, 196, 122, 119, 137, 76, 131, 124, 17, 161, 49, 253, 71, 10 });
+        Guid eventsGuid = typeof(_ICJetKWContentsEvents).GUID;
         m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
         m_ConnectionPoint = connectionPoint;
         m_aEventSinkHelpers = new ArrayList();

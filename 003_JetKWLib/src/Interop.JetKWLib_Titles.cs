@@ -51,7 +51,7 @@ namespace JetKWLib
       private void Init()
       {
         IConnectionPoint connectionPoint = null;
-        Guid eventsGuid = new Guid(new byte[] { 217, 94, 73, 196, 127, 239, 83, 74, 183, 0, 176, 188, 161, 51, 7, 70 });
+        Guid eventsGuid = typeof(_I_CJetKWTitlesEvents).GUID;
         // FindConnectionPoint throws a COMException if the container has no connection point for
         // this interface, so a wrong container surfaces at the first subscription.
         m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
