@@ -30,7 +30,15 @@ namespace Tests.Viewer
                 "== k1\nhead: いぬ\n\n<p><a href=\"javascript:figOpen('inu')\">図を開く</a> a dog <img src=\"fig/inu.jpg\"></p>\n"
                 + "== k2\nhead: さくら\n\n<p>a tree of spring flowers</p>\n");
             File.WriteAllText(Path.Combine(book, "pmenu", "pmenustart.html"),
-                "<html><body><p><a href=\"javascript:pmenuend('k','k2')\">さくら</a></p></body></html>");
+                "<html><body><p><a href=\"javascript:pmenuend('k','k2')\">さくら</a></p>"
+                + "<p><a href=\"javascript:JetKWLinkCryptoX('k')\">本文</a> <img src=\"on.gif\" onmouseover=\"setImage(this,'on.gif')\" onmouseout=\"setImage(this,'off.gif')\"></p></body></html>");
+            foreach (string picture in new[] { "on.gif", "off.gif" })
+            {
+                using (Bitmap bitmap = new Bitmap(8, 8))
+                {
+                    bitmap.Save(Path.Combine(book, "pmenu", picture), ImageFormat.Gif);
+                }
+            }
             using (Bitmap picture = new Bitmap(40, 30))
             {
                 picture.Save(Path.Combine(book, "fig", "inu.jpg"), ImageFormat.Jpeg);
@@ -66,6 +74,10 @@ namespace Tests.Viewer
                 WebBrowser browser = v.Get<WebBrowser>("webBrowserDetail");
                 v.Click("button_home");
                 v.WaitFor(() => browser.Url != null && browser.Url.AbsolutePath.EndsWith("pmenustart.html") && browser.DocumentText.Contains("さくら"));
+                // a link call with its one argument is written too, and each setImage picture is extracted under pmenu
+                Assert.Contains("本文", browser.DocumentText);
+                string pictures = Path.Combine(Path.GetDirectoryName(browser.Url.LocalPath), "pmenu");
+                Assert.True(File.Exists(Path.Combine(pictures, "on.gif")) && File.Exists(Path.Combine(pictures, "off.gif")));
                 ClickFirstLink(browser);
                 v.WaitFor(() => browser.Url.Query.Contains("ANC=k2") && browser.DocumentText.Contains("spring flowers"));
                 Assert.Contains("spring flowers", File.ReadAllText(browser.Url.LocalPath, Encoding.Unicode));
