@@ -33,6 +33,8 @@ namespace OneSwingViewer
         private IsFocusControlHandler isFocus = null;
         /// <summary>クリックフラグ</summary>
         private bool isClick = false;
+        /// <summary>Tab移動中フラグ</summary>
+        private bool isWalkingNext = false;
 
         /// <summary>
         /// コンストラクタ
@@ -117,9 +119,9 @@ namespace OneSwingViewer
         /// <param name="e"></param>
         protected override void OnClick(EventArgs e)
         {
-            // Only the first OnClick between releases is handled. Later ones are ignored until a
-            // KeyUp or MouseUp resets isClick, which keeps a double click from raising Click
-            // twice.
+            // Only the first OnClick between presses is handled. Later ones are ignored until a
+            // key or mouse press or release resets isClick, which keeps a double click from
+            // raising Click twice.
             if (! isClick)
             {
                 TimeSpan t = DateTime.Now - changeEnable;
@@ -133,6 +135,30 @@ namespace OneSwingViewer
                 // same press cannot raise Click afterwards.
                 isClick = true;
             }
+        }
+
+        /// <summary>
+        /// KeyDown
+        /// </summary>
+        /// <param name="kevent"></param>
+        protected override void OnKeyDown(KeyEventArgs kevent)
+        {
+            // A new key press re-arms the click.
+            isClick = false;
+
+            base.OnKeyDown(kevent);
+        }
+
+        /// <summary>
+        /// MouseDown
+        /// </summary>
+        /// <param name="mevent"></param>
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            // A new mouse press re-arms the click.
+            isClick = false;
+
+            base.OnMouseDown(mevent);
         }
 
         /// <summary>
@@ -428,14 +454,23 @@ namespace OneSwingViewer
         public void focusNextControl()
         {
             // A hidden or disabled control passes the request along in the same direction. The
-            // walk continues until it reaches a visible, enabled control or the end of the chain.
+            // walk continues until it reaches a visible, enabled control or the end of the chain,
+            // or comes back to a control it has already passed.
             if (this.Visible && this.Enabled)
             {
                 this.Focus();
             }
-            else
+            else if (! isWalkingNext)
             {
-                next();
+                isWalkingNext = true;
+                try
+                {
+                    next();
+                }
+                finally
+                {
+                    isWalkingNext = false;
+                }
             }
         }
 
