@@ -186,7 +186,7 @@ namespace Installer
             try
             {
                 RegistryKey regKeyOneSwing = Registry.LocalMachine.CreateSubKey(REG_KEY_ONESWING);
-                regKeyOneSwing.SetValue(REG_VAL_ONESWINGFOLDER_EX, (string)mOneswingFolders);
+                regKeyOneSwing.SetValue(REG_VAL_ONESWINGFOLDER_EX, mOneswingFolders);
 
                 regKeyOneSwing.Close();
             }
@@ -268,7 +268,7 @@ namespace Installer
                 if (!String.IsNullOrEmpty(mRollbackResitoryOneswingFolder))
                 {
                     RegistryKey regKeyOneSwing = Registry.LocalMachine.CreateSubKey(REG_KEY_ONESWING);
-                    regKeyOneSwing.SetValue(REG_VAL_ONESWINGFOLDER_EX, (string)mRollbackResitoryOneswingFolder);
+                    regKeyOneSwing.SetValue(REG_VAL_ONESWINGFOLDER_EX, mRollbackResitoryOneswingFolder);
                     regKeyOneSwing.Close();
                 }
                 else
