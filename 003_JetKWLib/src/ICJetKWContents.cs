@@ -4,7 +4,7 @@ namespace JetKWLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("C14D86F2-72FE-4A1C-9078-7461E1E1726D"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("C14D86F2-72FE-4A1C-9078-7461E1E1726D"), TypeLibType(0x10c0)]
     public interface ICJetKWContents
     {
         /// <summary>

@@ -4,7 +4,7 @@ namespace JetKWLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, TypeLibType((short) 0x10c0), Guid("4AB61C80-BFBC-4169-8E00-106D6AB0D2AF")]
+    [ComImport, TypeLibType(0x10c0), Guid("4AB61C80-BFBC-4169-8E00-106D6AB0D2AF")]
     public interface ICJetKWFindParameter
     {
         /// <summary>

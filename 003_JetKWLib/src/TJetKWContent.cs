@@ -8,7 +8,7 @@ namespace JetKWLib
     /// One book found by GetContentList2: its name, the path of its .osw file (whose folder is the
     /// book's content root), its book type (a BT value) and whether it can be opened.
     /// </summary>
-    [ComImport, Guid("02C19663-A347-4A9C-9A87-18076D55784B"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("02C19663-A347-4A9C-9A87-18076D55784B"), TypeLibType(0x10c0)]
     public interface ITJetKWContent
     {
         [DispId(1)]

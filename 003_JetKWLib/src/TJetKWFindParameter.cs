@@ -8,7 +8,7 @@ namespace JetKWLib
     /// One search condition: a word, the way it must match, and for a detail search the attribute of
     /// the field it is looked for in (such as "①").
     /// </summary>
-    [ComImport, Guid("85E53E73-9824-492F-998A-88A16DF4197C"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("85E53E73-9824-492F-998A-88A16DF4197C"), TypeLibType(0x10c0)]
     public interface ITJetKWFindParameter
     {
         [DispId(1)]

@@ -8,7 +8,7 @@ namespace JetKWLib
     /// One search result: the text shown in the result list, the number of the book it came from and
     /// the place of its entry (file id and anchor).
     /// </summary>
-    [ComImport, Guid("DD8A6994-D55B-488E-A399-CF0795769E97"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("DD8A6994-D55B-488E-A399-CF0795769E97"), TypeLibType(0x10c0)]
     public interface ITJetKWTitle
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace JetKWLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(0x40)]
     public sealed class _ICJetKWContentsEvents_SinkHelper : _ICJetKWContentsEvents
     {
         public _ICJetKWContentsEvents_KWContentsCallbackEventHandler m_KWContentsCallbackDelegate = null;

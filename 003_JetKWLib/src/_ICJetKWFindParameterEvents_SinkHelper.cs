@@ -3,7 +3,7 @@ namespace JetKWLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 0x40)]
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(0x40)]
     public sealed class _ICJetKWFindParameterEvents_SinkHelper : _ICJetKWFindParameterEvents
     {
         public _ICJetKWFindParameterEvents_FindStartEventHandler m_FindStartDelegate = null;
