@@ -117,7 +117,7 @@ namespace OneSwingViewer
                     {
                         int hWnd;
                         //wb.Document(IOleWindow)からウィンドウハンドルを取得
-                        ((IOleWindow)((SHDocVw.IWebBrowser2)wb).Document).GetWindow(out hWnd);
+                        ((IOleWindow)wb.Document).GetWindow(out hWnd);
                         //ウィンドウハンドルがVisibleがどうか
                         if (IsWindowVisible(hWnd))
                         {

@@ -584,9 +584,8 @@ namespace OneSwingViewer
 		private void button_SrchTxt_Click( object sender, EventArgs e )
 		{
 			this.currentView = VIEW_SRCHTEXT;
-			// With no sorter, search terms stay in their stored order. The cast is needed because
-			// the property type is IComparer.
-			this.listView_History.ListViewItemSorter = ( IComparer )null;
+			// With no sorter, search terms stay in their stored order.
+			this.listView_History.ListViewItemSorter = null;
 			makeHistList();
 			setViewImg();
 			this.button_del.Enabled = false;

@@ -89,7 +89,7 @@
              if (listView_contents.SelectedIndices.IndexOf(e.ItemIndex) != -1)
              {
                  // 選択アイテムの背景色
-                 backgroundBrush = (Brush)new SolidBrush(SystemColors.Highlight);
+                 backgroundBrush = new SolidBrush(SystemColors.Highlight);
                  e.Graphics.FillRectangle(backgroundBrush, e.Bounds);
                  e.DrawFocusRectangle(e.Item.Bounds);
                  backgroundBrush.Dispose();
@@ -100,12 +100,12 @@
                  if (e.ItemIndex % 2 == 0)
                  {
                      // 偶数行
-                     e.Graphics.FillRectangle((Brush)new SolidBrush(Color.White), e.Bounds);
+                     e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
                  }
                  else
                  {
                      // 奇数行
-                     e.Graphics.FillRectangle((Brush)new SolidBrush(Color.Azure), e.Bounds);
+                     e.Graphics.FillRectangle(new SolidBrush(Color.Azure), e.Bounds);
                  }
              }
 

@@ -949,7 +949,7 @@ namespace OneSwingViewer
             this.cda.setInterrupt();
             this.srchInfo.KeyWord = srchTxt;
             this.srchInfo.FukugoKeyWords.Clear();
-            ((I_CJetKWTitles)(this.titles)).Reset();
+            this.titles.Reset();
             this.search(writeKeyWordHist);
         }
 
@@ -990,9 +990,9 @@ namespace OneSwingViewer
 
             // 検索累計を超えて最大件数が設定されないようにする。
             if (!this.isRestoreSrch
-                && (info.SearchTotalMax - ((I_CJetKWTitles)(this.titles)).GetCount()) < maxCount)
+                && (info.SearchTotalMax - this.titles.GetCount()) < maxCount)
             {
-                maxCount = info.SearchTotalMax - ((I_CJetKWTitles)(this.titles)).GetCount();
+                maxCount = info.SearchTotalMax - this.titles.GetCount();
             }
 
             return maxCount;
@@ -1342,7 +1342,7 @@ namespace OneSwingViewer
                     // at list count minus the count of titles just returned. Example: 30 rows
                     // shown after 10 new titles gives index 20. The range check below covers a
                     // negative or out-of-range result.
-                    idx = this.listViewTitles.Items.Count - ((I_CJetKWTitles)(this.cda.GetTitels())).GetCount();
+                    idx = this.listViewTitles.Items.Count - this.cda.GetTitels().GetCount();
                 }
                 if (idx >= 0 && this.listViewTitles.Items.Count > idx)
                 {
@@ -1351,7 +1351,7 @@ namespace OneSwingViewer
             }
 
             // 表示後にカーソルを戻す
-            ((I_CJetKWTitles)(this.cda.GetTitels())).Reset();
+            this.cda.GetTitels().Reset();
         }
 
         /// <summary>

@@ -346,7 +346,7 @@ namespace OneSwingViewer
                             cno = (int)e.Item.Tag;
                             if (cno < titles.GetCount())
                             {
-                                JetKWLib.ITJetKWTitle title = (JetKWLib.ITJetKWTitle)titles.At(cno);
+                                JetKWLib.ITJetKWTitle title = titles.At(cno);
                                 txt = cda.ConvImagePath(txt, title.ContentNo);
                                 browser.DrawHtml(txt, this.listViewTitles.Font, tBounds, e.Graphics, textBrash, strFormat, isSelect);
                             }
@@ -391,7 +391,7 @@ namespace OneSwingViewer
                     // loading the selected title's body. The flag and restoreInfo are cleared on
                     // every selection change, so the skip applies only once.
                     if (!isRestoreSrch) {
-                        JetKWLib.ITJetKWTitle title = (JetKWLib.ITJetKWTitle)titles.At(selectedIndex);
+                        JetKWLib.ITJetKWTitle title = titles.At(selectedIndex);
                         viewHonmon(title.FileID, title.Anchor, title.ContentNo);
                         label_detailStatus.Text = MsgControl.getInstance().Get("INFO_DETAL_STATUS_SRCHRSLT");
                     }
