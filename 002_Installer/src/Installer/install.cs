@@ -683,8 +683,7 @@ namespace Installer
         {
             List<string> files = new List<string>();
 
-            string[] oswFiles = Directory.GetFiles(mSourceFolder, "*" + OSW_EXTENSION_SRC, SearchOption.AllDirectories);
-            files.AddRange(oswFiles);
+            files.AddRange(Directory.GetFiles(mSourceFolder, "*" + OSW_EXTENSION_SRC, SearchOption.AllDirectories));
 
             ExludeOswFilePlatformUnmatch(ref files);
 
@@ -702,13 +701,11 @@ namespace Installer
             UInt64 total = 0;
             foreach (string srcOswFile in mSrcOswFiles)
             {
-                FileInfo info = new FileInfo(srcOswFile);
-                total += (UInt64)info.Length;
+                total += (UInt64)new FileInfo(srcOswFile).Length;
             }
             foreach (string srcOswFile in mSrcCatFiles)
             {
-                FileInfo info = new FileInfo(srcOswFile);
-                total += (UInt64)info.Length;
+                total += (UInt64)new FileInfo(srcOswFile).Length;
             }
             mTotalSrcFileSize = total;
         }
@@ -799,8 +796,7 @@ namespace Installer
 
             if (!String.IsNullOrEmpty(mOneswingFolders))
             {
-                string[] folders = mOneswingFolders.Split(FOLDER_SEPARATOR);
-                foreach(string f in folders){
+                foreach(string f in mOneswingFolders.Split(FOLDER_SEPARATOR)){
                     string folder = f;
                     if (folder.EndsWith(FILE_SEPARATOR) == false){
                         folder += FILE_SEPARATOR;
@@ -821,8 +817,7 @@ namespace Installer
                 UInt64 freeDiskSpace = 0;
                 try
                 {
-                    ManagementObject disk = new ManagementObject("Win32_LogicalDisk=\"" + aFolder[0] + ":\"");
-                    freeDiskSpace = (UInt64)disk.Properties["FreeSpace"].Value;
+                    freeDiskSpace = (UInt64)new ManagementObject("Win32_LogicalDisk=\"" + aFolder[0] + ":\"").Properties["FreeSpace"].Value;
                 }
                 catch
                 {
