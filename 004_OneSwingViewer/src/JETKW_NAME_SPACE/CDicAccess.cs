@@ -336,8 +336,7 @@ namespace JETKW_NAME_SPACE
 		//パス文字列に\文字に統一する
 		public string NormalizePathString(string aPath)
 		{
-			string buf = aPath.Replace("/", "\\");
-			return buf;
+			return aPath.Replace("/", "\\");
 		}
 
 		//認証キー設定
@@ -1336,8 +1335,7 @@ namespace JETKW_NAME_SPACE
 		{
 			string url=CWebParameter.UrlDecode(aParm.Uri);
 
-			bool isVisit = GetAndWrite(aParm);
-			return isVisit;
+			return GetAndWrite(aParm);
 		}
 
 		private bool GetAndWrite(CWebParameter aParm)
@@ -1681,8 +1679,7 @@ namespace JETKW_NAME_SPACE
 				url = "file://" + outHTMLPath + wParams.CreateParameter() + "#" + wParams.Anchor; ;
 			}
 
-			Uri uri = new Uri(url);
-			aBrowser.Navigate(uri);
+			aBrowser.Navigate(new Uri(url));
 		}
 
 		//本文の html ファイルを抽出して返す。
@@ -1756,8 +1753,7 @@ namespace JETKW_NAME_SPACE
 
 			ExtractToFile(contentNo, imgFile, deployFile);
 
-			string buf = ImageHtml.Create(aTitle, deployFile);
-			WriteToFile(aOutPutFile, buf);
+			WriteToFile(aOutPutFile, ImageHtml.Create(aTitle, deployFile));
 		}
 
 		private void MakeMovie(int contentNo,
@@ -1781,8 +1777,7 @@ namespace JETKW_NAME_SPACE
 			{
 				if (this.ExtractToFile(contentNo, filenames[number], destFiles[number]) == 0)
 				{
-					string buf = MovieHtml.Create(aTitle, destFiles[number]);
-					WriteToFile(aOutPutFile, buf);
+					WriteToFile(aOutPutFile, MovieHtml.Create(aTitle, destFiles[number]));
 					// When no candidate extracts, the output file is left as it was.
 					return;
 				}
@@ -2202,8 +2197,7 @@ namespace JETKW_NAME_SPACE
 			String trimString = aString.Trim();
 			// The trimmed string must not be empty. Only the first character decides which quote
 			// is stripped, and Trim removes it from both ends.
-			Char delm = trimString[0];
-			if (delm.Equals('\'') || trimString[0].Equals('\"'))
+			if (trimString[0].Equals('\'') || trimString[0].Equals('\"'))
 			{
 				trimString = trimString.Trim(trimString[0]);
 			}
@@ -2524,8 +2518,7 @@ namespace JETKW_NAME_SPACE
 			wParams.SubDir = aSubDir.Replace("\\", "");
 			wParams.ContentNo = contentNo;
 
-			Uri uri = new Uri("file://" + outHTMLPath + wParams.CreateParameter());
-			aBrowser.Navigate(uri);
+			aBrowser.Navigate(new Uri("file://" + outHTMLPath + wParams.CreateParameter()));
 		}
 
 		//コンテンツメニューを解凍

@@ -16,8 +16,7 @@ namespace OneSwingViewer
         {
             bool retVal = false;
 
-            WindowsIdentity currentIden = WindowsIdentity.GetCurrent();
-            WindowsPrincipal windowsPrincipal = new WindowsPrincipal(currentIden);
+            WindowsPrincipal windowsPrincipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
             // Any one of the three built-in roles is enough. A standard account in the local Users
             // group passes, so this only turns away identities in none of them, such as guests.
             if(windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator)
@@ -38,8 +37,7 @@ namespace OneSwingViewer
         {
             bool retVal = false;
 
-            WindowsIdentity currentIden = WindowsIdentity.GetCurrent();
-            WindowsPrincipal windowsPrincipal = new WindowsPrincipal(currentIden);
+            WindowsPrincipal windowsPrincipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
             // Under UAC a filtered token of an administrator account usually fails this check
             // until the process is elevated.
             if (windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator))

@@ -86,8 +86,7 @@ namespace OneSwingViewer
             r.Y += 2;      //少し下にずらす
             // A new HtmlDrawer and SolidBrush are created on each paint, and the brush is not
             // disposed here.
-            HtmlDrawer ht = new HtmlDrawer();
-            ht.DrawHtml(this.Text, e.Font, r, e.Graphics, new SolidBrush(SystemColors.WindowText), StringFormat.GenericDefault,0);           
+            new HtmlDrawer().DrawHtml(this.Text, e.Font, r, e.Graphics, new SolidBrush(SystemColors.WindowText), StringFormat.GenericDefault,0);           
          }              
     }
 }

@@ -120,8 +120,7 @@ namespace OneSwingViewer
         private string[] getOneswingRegistory()
         {
             string[] pathList = null;
-            RegistryControl regCtrl = RegistryControl.getInstance();
-            string oneswingPath = regCtrl.getOneswingFolderEx();
+            string oneswingPath = RegistryControl.getInstance().getOneswingFolderEx();
             if (!string.IsNullOrEmpty(oneswingPath))
             {
                 // The registry value can hold several install folders separated by ';'. An empty

@@ -66,8 +66,7 @@ namespace OneSwingViewer
 
             // The process name is compared exactly and without an extension. The ".vshost" name
             // covers the viewer while it runs under the Visual Studio hosting process.
-            Process p = Process.GetProcessById(pid);
-            switch (p.ProcessName)
+            switch (Process.GetProcessById(pid).ProcessName)
             {
                 case "iexplore":
                     returnText = getFromIE();
@@ -112,8 +111,7 @@ namespace OneSwingViewer
                 {
                     // ShellWindows also lists Explorer folder windows, so only entries whose
                     // executable is iexplore are kept.
-                    string temp = System.IO.Path.GetFileNameWithoutExtension(wb.FullName).ToLower();
-                    if (temp.Equals("iexplore"))
+                    if (System.IO.Path.GetFileNameWithoutExtension(wb.FullName).ToLower().Equals("iexplore"))
                     {
                         int hWnd;
                         //wb.Document(IOleWindow)からウィンドウハンドルを取得

@@ -122,8 +122,7 @@ namespace OneSwingViewer
 
 			// MIDDLE is kept when the option value matches none of the five cases.
 			FONTSIZE_PIX fpx = FONTSIZE_PIX.MIDDLE;
-			FONTSIZE font = OptionControl.getInstance().GetOptionInfo().ViewFontSize;
-			switch( font ) {
+			switch( OptionControl.getInstance().GetOptionInfo().ViewFontSize ) {
 			case FONTSIZE.MIN:     fpx = FONTSIZE_PIX.MIN;     break;
 			case FONTSIZE.SMALL:   fpx = FONTSIZE_PIX.SMALL;   break;
 			case FONTSIZE.MIDDLE:  fpx = FONTSIZE_PIX.MIDDLE;  break;

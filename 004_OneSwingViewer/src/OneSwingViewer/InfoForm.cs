@@ -253,9 +253,7 @@ namespace OneSwingViewer
             }
             else
             {
-                System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-                System.Reflection.AssemblyName myAssemblyName = myAssembly.GetName();
-                version = myAssemblyName.Version.ToString();
+                version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
 
             return version;

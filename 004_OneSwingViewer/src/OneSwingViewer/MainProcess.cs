@@ -135,8 +135,7 @@ namespace OneSwingViewer
         //アクティブなビューワのWebBrowser選択テキスト取得
         private string getSelText()
         {
-            Viewer viewer = this.getActiveWindow();
-            return viewer.getSelTextFromWebBrowserDetail();
+            return this.getActiveWindow().getSelTextFromWebBrowserDetail();
         }
 
         private void search(string srchText)
@@ -326,8 +325,7 @@ namespace OneSwingViewer
             {
                 // The UI culture is set before the Viewer is constructed, so its localized
                 // resources load in the configured language.
-                System.Globalization.CultureInfo cul = new System.Globalization.CultureInfo(OptionControl.getInstance().GetOptionInfo().Language);
-                System.Threading.Thread.CurrentThread.CurrentUICulture = cul;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(OptionControl.getInstance().GetOptionInfo().Language);
 
                 viewer = new Viewer();
 

@@ -77,8 +77,7 @@ namespace OneSwingViewer
         }
         private void initFontList()
         {
-            InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-            FontFamily[] fonts = installedFontCollection.Families;
+            FontFamily[] fonts = new InstalledFontCollection().Families;
             List<string> fontList = new List<string>();
 
             // The placeholder sits at index 0 and is stored as a plain string, so a saved font
@@ -99,8 +98,7 @@ namespace OneSwingViewer
 
         private void initBrowserFontList()
         {
-            InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-            FontFamily[] fonts = installedFontCollection.Families;
+            FontFamily[] fonts = new InstalledFontCollection().Families;
             List<string> fontList = new List<string>();
 
             fontList.Add("<標準>");

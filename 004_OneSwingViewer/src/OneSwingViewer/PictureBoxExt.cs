@@ -55,8 +55,7 @@ namespace OneSwingViewer
 			rect.Y += 3;
 
 			// A new drawer and brush are created on every paint.
-			HtmlDrawer canvas = new HtmlDrawer();
-			canvas.DrawHtml(fullPath, font, rect, pe.Graphics, new SolidBrush(SystemColors.WindowText), StringFormat.GenericDefault);
+			new HtmlDrawer().DrawHtml(fullPath, font, rect, pe.Graphics, new SolidBrush(SystemColors.WindowText), StringFormat.GenericDefault);
 
 		}
 

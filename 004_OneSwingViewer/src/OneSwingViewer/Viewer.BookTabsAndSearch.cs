@@ -39,8 +39,7 @@ namespace OneSwingViewer
             // 対象の一件表示を選択する
             for (int idx = 0; idx < this.tab_book.TabPages.Count; idx++)
             {
-                string oswName = (string)this.tab_book.TabPages[idx].Tag;
-                if(oswFileName.Equals(oswName))
+                if(oswFileName.Equals((string)this.tab_book.TabPages[idx].Tag))
                 {
                     this.tab_book.SelectedTab = this.tab_book.TabPages[idx];
                     break;
@@ -532,8 +531,7 @@ namespace OneSwingViewer
 
                 for (int i = 0; i < this.tab_book.TabCount; i++)
                 {
-                    Rectangle rect = this.tab_book.GetTabRect(i);
-                    if (rect.Contains(e.X, e.Y))
+                    if (this.tab_book.GetTabRect(i).Contains(e.X, e.Y))
                     {
                         this.currentBookTab = this.tab_book.TabPages[i];
                         break;

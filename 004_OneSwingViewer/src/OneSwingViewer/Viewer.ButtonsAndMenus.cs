@@ -127,8 +127,7 @@ namespace OneSwingViewer
 			{
 				for (int i = 0; i < panel_detail.Controls.Count; i++)
 				{
-					ButtonExt btn = (ButtonExt)panel_detail.Controls[i];
-					btn.IsSelected = false;
+					((ButtonExt)panel_detail.Controls[i]).IsSelected = false;
 				}
                 if (srchInfo.SrchCond == SEARCHCONDITION.DETAIL)
                 {

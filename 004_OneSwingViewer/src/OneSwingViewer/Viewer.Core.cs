@@ -172,20 +172,17 @@ namespace OneSwingViewer
             switch (histCurrentView)
             {
                 case SrchRsltHist.SRCH_HIST:
-                    List<string> srchTextList = SrchTextHist.getInstance().getSrchTxtList();
-                    searchHistory(srchTextList[histNo]);
+                    searchHistory(SrchTextHist.getInstance().getSrchTxtList()[histNo]);
                     break;
                 case SrchRsltHist.RSLT_HIST:
                     webBrowserWeb.Visible = false;
                     webBrowserDetail.Visible = true;
-                    List<SearchInfo> srchInfoList = SrchRsltHist.getInstance().getSrchRsltList();
-                    viewDetail(srchInfoList[histNo], SrchRsltHist.RSLT_HIST);
+                    viewDetail(SrchRsltHist.getInstance().getSrchRsltList()[histNo], SrchRsltHist.RSLT_HIST);
                     break;
                 case SrchRsltHist.BOOKMARK:
                     webBrowserWeb.Visible = false;
                     webBrowserDetail.Visible = true;
-                    List<SearchInfo> bksrchInfoList = BookMarkInfo.getInstance().getBookMarkList();
-                    viewDetail(bksrchInfoList[histNo],SrchRsltHist.BOOKMARK);
+                    viewDetail(BookMarkInfo.getInstance().getBookMarkList()[histNo],SrchRsltHist.BOOKMARK);
                     break;
            
             }
@@ -346,8 +343,7 @@ namespace OneSwingViewer
                             cno = (int)e.Item.Tag;
                             if (cno < titles.GetCount())
                             {
-                                JetKWLib.ITJetKWTitle title = titles.At(cno);
-                                txt = cda.ConvImagePath(txt, title.ContentNo);
+                                txt = cda.ConvImagePath(txt, titles.At(cno).ContentNo);
                                 browser.DrawHtml(txt, this.listViewTitles.Font, tBounds, e.Graphics, textBrash, strFormat, isSelect);
                             }
                         }
@@ -651,8 +647,7 @@ namespace OneSwingViewer
 
             // With exactly one dictionary, the dictionary-name column is hidden (width 0) and the
             // title column fills the client width.
-            int nameLength = srchInfo.SrchOswNameList.Count;
-            if (nameLength != 1)
+            if (srchInfo.SrchOswNameList.Count != 1)
             {
                 
                 int lvWidth = listViewTitles.ClientRectangle.Width;

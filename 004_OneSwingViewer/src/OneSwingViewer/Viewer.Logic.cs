@@ -838,8 +838,7 @@ namespace OneSwingViewer
 		/// <param name="e"></param>
 		private void button_advSrchItem_KeyDown(object sender, KeyEventArgs e)
 		{
-			Keys key = e.KeyCode;
-			switch (key)
+			switch (e.KeyCode)
 			{
 				case Keys.Return:
 					button_advSrchItem_Click(sender, EventArgs.Empty);

@@ -606,8 +606,7 @@ namespace OneSwingViewer
                     string oszFileName = this.cda.ContentsList[curInfo.ContentNo].getOswFileName();
                     for (int index = 0; index < this.tab_book.TabPages.Count; index++)
                     {
-                        string oszFileName2 = (string)this.tab_book.TabPages[index].Tag;
-                        if (oszFileName.Equals(oszFileName2))
+                        if (oszFileName.Equals((string)this.tab_book.TabPages[index].Tag))
                         {
                             tab_book.SelectedTab = this.tab_book.TabPages[index];
                             break;
@@ -798,8 +797,7 @@ namespace OneSwingViewer
                     byte[] buf = new byte[webBrowserDetail.DocumentStream.Length];
                     // The whole document stream is read and decoded as UTF-16.
                     webBrowserDetail.DocumentStream.Read(buf, 0, (int)webBrowserDetail.DocumentStream.Length);
-                    Encoding encoding = Encoding.GetEncoding("utf-16");
-                    tmp = encoding.GetString(buf);
+                    tmp = Encoding.GetEncoding("utf-16").GetString(buf);
                 }
                 else
                 {
@@ -1247,8 +1245,7 @@ namespace OneSwingViewer
         /// <param name="e"></param>
         private void textBox_rsltSrch_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys key = e.KeyCode;
-            switch (key)
+            switch (e.KeyCode)
             {
                 case Keys.Return:
                     //Enterは押しっぱなしで続けて呼ばれないように
