@@ -50,9 +50,9 @@ namespace OneSwingViewer
 		private const int WM_COPYDATA = 0x004A;
 
 		/// <summary>
-		/// The window opens on the search-term tab, because 1 equals VIEW_SRCHTEXT.
+		/// The window opens on the search-term tab.
 		/// </summary>
-		private int currentView = 1;
+		private int currentView = VIEW_SRCHTEXT;
 
 		/// <summary>
 		/// 現在の画面
@@ -388,7 +388,7 @@ namespace OneSwingViewer
 				// other culture gets the Japanese headings.
 				bool isEng = Thread.CurrentThread.CurrentUICulture.Name.StartsWith( "en" );
 				switch ( e.Header.Index ) {
-				case 0:
+				case COL_TITLE:
 					switch ( this.currentView ) {
 					case VIEW_SRCHTEXT:
 						title = isEng ? "KeyWordHistory" : "検索語履歴";
@@ -401,10 +401,10 @@ namespace OneSwingViewer
 						break;
 					}
 					break;
-				case 1:
+				case COL_DIC:
 					title = isEng ? "Book" : "書籍";
 					break;
-				case 2:
+				case COL_DATE:
 					title = isEng ? "RegistDate" : "登録日時";
 					break;
 				}

@@ -557,13 +557,13 @@ namespace OneSwingViewer {
             // split into thirds, and the last column takes the remainder so rounding leaves no
             // gap. For example, 301 gives 100, 100, 101.
             switch (histCurrentView) {
-                case 1:
+                case VIEW_HIST_SRCHTEXT:
                     listView_History.Columns[0].Width = width;
                     listView_History.Columns[1].Width = 0;
                     listView_History.Columns[2].Width = 0;
                     break;
-                case 2:
-                case 3:
+                case VIEW_HIST_SRCHRSLT:
+                case VIEW_HIST_BOOKMARK:
                     listView_History.Columns[0].Width = width / 3;
                     listView_History.Columns[1].Width = width / 3;
                     listView_History.Columns[2].Width = width - (listView_History.Columns[0].Width + listView_History.Columns[1].Width);
@@ -685,23 +685,23 @@ namespace OneSwingViewer {
                 string columnName = "";
                 bool isEnglish = System.Threading.Thread.CurrentThread.CurrentUICulture.Name.StartsWith("en");
                 switch (e.Header.Index) {
-                    case 0:
+                    case COL_TITLE:
                         switch (histCurrentView) {
-                            case 1:
+                            case VIEW_HIST_SRCHTEXT:
                                 if (isEnglish) {
                                     columnName = "KeyWordHistory";
                                 } else {
                                     columnName = "検索語履歴";
                                 }
                                 break;
-                            case 2:
+                            case VIEW_HIST_SRCHRSLT:
                                 if (isEnglish) {
                                     columnName = "SearchResultHistory";
                                 } else {
                                     columnName = "本文表示履歴";
                                 }
                                 break;
-                            case 3:
+                            case VIEW_HIST_BOOKMARK:
                                 if (isEnglish) {
                                     columnName = "BookMark";
                                 } else {
@@ -710,14 +710,14 @@ namespace OneSwingViewer {
                                 break;
                         }
                         break;
-                    case 1:
+                    case COL_DIC:
                         if (isEnglish) {
                             columnName = "Book";
                         } else {
                             columnName = "書籍";
                         }
                         break;
-                    case 2:
+                    case COL_DATE:
                         if (isEnglish) {
                             columnName = "RegistDate";
                         } else {
@@ -761,17 +761,17 @@ namespace OneSwingViewer {
                 StringFormat sfmt = StringFormat.GenericDefault;
                 sfmt.FormatFlags = StringFormatFlags.NoWrap;
                 switch (e.ColumnIndex) {
-                    case 0:
+                    case COL_TITLE:
                         string strText = e.SubItem.Text;
                         Rectangle r = e.Bounds;
                         r.Y += 2;
                         switch (histCurrentView) {
-                            case 1:
+                            case VIEW_HIST_SRCHTEXT:
                                 strText = browser.sepSurrogatePair(strText);
                                 strText = HttpUtility.HtmlDecode(strText);
                                 e.Graphics.DrawString(strText, this.listView_History.Font, brsh, r, sfmt);
                                 break;
-                            case 2:
+                            case VIEW_HIST_SRCHRSLT:
                                 // Text without "<" is treated as plain and drawn after entity
                                 // decoding. Otherwise it is drawn as HTML with image paths
                                 // resolved for its book.
@@ -789,7 +789,7 @@ namespace OneSwingViewer {
                                     browser.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
                                 }
                                 break;
-                            case 3:
+                            case VIEW_HIST_BOOKMARK:
                                 if (strText.IndexOf("<") == -1) {
                                     strText = browser.sepSurrogatePair(strText);
                                     strText = HttpUtility.HtmlDecode(strText);
