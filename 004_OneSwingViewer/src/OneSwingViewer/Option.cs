@@ -250,7 +250,7 @@ namespace OneSwingViewer
             {
                 // The range is inclusive. A number outside it and text that is not a number show
                 // different messages.
-                if (numValue >= 1 && numValue <= 50)
+                if (numValue >= OptionControl.MIN_INCREMENTAL_SEARCH_MAX && numValue <= OptionControl.MAX_INCREMENTAL_SEARCH_MAX)
                 {
                     isSuccess = true;
                 }
@@ -277,7 +277,7 @@ namespace OneSwingViewer
             if (int.TryParse(textBox_nrmlSrchLimit.Text, out numValue))
             {
                 // The accepted range is 1 to 500, inclusive.
-                if (numValue >= 1 && numValue <= 500)
+                if (numValue >= OptionControl.MIN_NORMAL_SEARCH_MAX && numValue <= OptionControl.MAX_NORMAL_SEARCH_MAX)
                 {
                     isSuccess = true;
                 }
@@ -305,7 +305,7 @@ namespace OneSwingViewer
             {
                 // The accepted range is 1 to 10000, inclusive. This limit uses the same message
                 // keys as the normal search limit.
-                if (numValue >= 1 && numValue <= 10000)
+                if (numValue >= OptionControl.MIN_SEARCH_TOTAL_MAX && numValue <= OptionControl.MAX_SEARCH_TOTAL_MAX)
                 {
                     isSuccess = true;
                 }

@@ -16,7 +16,7 @@ namespace OneSwingViewer
 		private LiaiseWindow.VirtualKeyStates key = LiaiseWindow.VirtualKeyStates.VK_LBUTTON;
 
 		// 待ち時間 
-		private int wait = 500;
+		private int wait = OptionControlForLiaiseWindow.DEF_WAIT;
 
 		// リアジュウィンドウを最前面に表示するかどうか
 		private bool isTopMost = true;
