@@ -224,7 +224,7 @@ namespace OneSwingViewer
             {
                 // The catalog file is UTF-16. If it is missing, the constructor throws
                 // FileNotFoundException instead of setting errMsg.
-                cin = new StreamReader(catalogPath + "\\catalogs.jkw", System.Text.Encoding.GetEncoding(CATALOG_ENCODE));
+                cin = new StreamReader(catalogPath + "\\" + CATALOG_NAME, System.Text.Encoding.GetEncoding(CATALOG_ENCODE));
 
                 int lineNo = 0;
                 string productName = "";

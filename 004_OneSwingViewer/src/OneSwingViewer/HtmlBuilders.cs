@@ -157,7 +157,7 @@ namespace OneSwingViewer
         {
             string fontName = OptionControl.getInstance().GetOptionInfo().BrowserFontName;
             // "<標準>" is the option value for the default font, and with it no font tag is added.
-            if (!string.IsNullOrEmpty(fontName) && !fontName.Equals("<標準>"))
+            if (!string.IsNullOrEmpty(fontName) && !fontName.Equals(CommonDef.VIEW_FONT_DEFAULT))
             {
                 // The font tag is opened after every "<html>" and closed before every "</html>".
                 // Pages that use other casing get no font tag.

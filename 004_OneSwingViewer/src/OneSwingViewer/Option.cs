@@ -82,7 +82,7 @@ namespace OneSwingViewer
 
             // The placeholder sits at index 0 and is stored as a plain string, so a saved font
             // name may be this entry rather than a real family.
-            fontList.Add("<標準>");
+            fontList.Add(CommonDef.VIEW_FONT_DEFAULT);
             for(var i = 0; i < fonts.Length; i++)
             {
                 // Only families that have a Regular style are listed.
@@ -101,7 +101,7 @@ namespace OneSwingViewer
             FontFamily[] fonts = new InstalledFontCollection().Families;
             List<string> fontList = new List<string>();
 
-            fontList.Add("<標準>");
+            fontList.Add(CommonDef.VIEW_FONT_DEFAULT);
             for (var i = 0; i < fonts.Length; i++)
             {
                 if (fonts[i].IsStyleAvailable(FontStyle.Regular))

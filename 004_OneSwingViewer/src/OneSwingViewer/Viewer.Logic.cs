@@ -191,7 +191,7 @@ namespace OneSwingViewer
 				{
 					cda.WriteColorMenu(srchInfo,
 										webBrowserDetail,
-										"pmenu\\",
+										CDicAccess.DIR_PMENU,
 										"pmenustart");
 				}
 				isRestoreSrch = false;
@@ -222,7 +222,7 @@ namespace OneSwingViewer
 				{
 					cda.WriteColorMenu(srchInfo,
 										webBrowserDetail,
-										"menu\\",
+										CDicAccess.DIR_MENU,
 										"menustart");
 				}
 				isRestoreSrch = false;
@@ -922,7 +922,7 @@ namespace OneSwingViewer
 				// move to the next or previous entry; otherwise the result is false.
 				if (curInfo != null && !string.IsNullOrEmpty(curInfo.SubDir))
 				{
-					if ("honmon".Equals(curInfo.SubDir))
+					if (CDicAccess.DIRNAME_HONMON.Equals(curInfo.SubDir))
 					{
 						if (!string.IsNullOrEmpty(curInfo.FileID) && !string.IsNullOrEmpty(curInfo.Anchor))
 						{

@@ -838,7 +838,7 @@ namespace OneSwingViewer
             {
                 string imgPath = imgMatch.Groups.SyncRoot.ToString();
                 // Matches whose text contains the "gaiji\" path are left in place.
-                if (!string.IsNullOrEmpty(imgPath) && !imgPath.Contains("gaiji\\"))
+                if (!string.IsNullOrEmpty(imgPath) && !imgPath.Contains(CDicAccess.DIR_GAIJI))
                 {
                     target = target.Replace(imgPath, "");
                 }
