@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Viewer
 {
-    /// <summary>The viewer's other jobs (notes/viewer-jobs.md): choosing books, detail search, dictionary order,
+    /// <summary>The viewer's other jobs: choosing books, detail search, dictionary order,
     /// history, search within results, options, book information, uninstall, toolbar and windows. Each body runs in a
     /// process of its own; bodies of one test share their temp root, so a later one sees what an earlier one saved.</summary>
     public class ViewerMoreJobsTests
