@@ -314,8 +314,8 @@ public class CJetKWInfo : _IJetKWEntEvents
         stopWatch.Stop();
         // ElapsedTicks divided by Frequency gives seconds, not milliseconds. For example,
         // 5,000,000 ticks at 10,000,000 per second gives 0.5.
-        double ms = (double)stopWatch.ElapsedTicks / (double)Stopwatch.Frequency;
-        Console.WriteLine(ms);
+        double seconds = (double)stopWatch.ElapsedTicks / (double)Stopwatch.Frequency;
+        Console.WriteLine(seconds);
         return ret;
     }
     public int FindEnd()
@@ -353,8 +353,8 @@ public class CJetKWInfo : _IJetKWEntEvents
         // The engine always receives 1 here, whatever bPart holds.
         html = mJetKWEnt.Expansion(mDicHndl, cmpfile, anchor, cfu, emphasisTagStart, emphasisTagEnd, 1, ref lastExpansionTitle);
         stopWatch.Stop();
-        double ms = (double)stopWatch.ElapsedTicks / (double)Stopwatch.Frequency;
-        Console.WriteLine(ms);
+        double seconds = (double)stopWatch.ElapsedTicks / (double)Stopwatch.Frequency;
+        Console.WriteLine(seconds);
 
         return (int)mJetKWEnt.GetLastError(mDicHndl);
     }
