@@ -454,24 +454,24 @@ namespace OneSwingViewer {
 
         /// <summary>
         /// Shows the panel when at least one child is marked visible in the settings, and hides it
-        /// otherwise. Despite its name, isAllInvisible is true when something is visible.
+        /// otherwise.
         /// </summary>
         private void checkPanelControls(PanelExt panel) {
 
             ToolStripControl toolStripInfo = ToolStripControl.getInstance();
-            bool isAllInvisible = false;
+            bool isAnyVisible = false;
 
             if (panel != null) {
                 foreach (Control ctrl in panel.Controls) {
                     if (toolStripInfo.getToolStripInfo(ctrl.Name).Visible) {
-                        isAllInvisible = true;
+                        isAnyVisible = true;
                         break;
                     }
                 }
             }
             // When panel is null the flag stays false and this line dereferences null, so callers
             // must pass a panel.
-            if (isAllInvisible) {
+            if (isAnyVisible) {
                 panel.Visible = true;
             } else {
                 panel.Visible = false;
