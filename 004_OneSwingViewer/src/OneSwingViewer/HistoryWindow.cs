@@ -87,7 +87,7 @@ namespace OneSwingViewer
 		/// <summary>
 		/// ブラウザ表示モジュール
 		/// </summary>
-		private HtmlDrawer browser = new HtmlDrawer();
+		private HtmlDrawer htmlDrawer = new HtmlDrawer();
 
 		/// <summary>
 		/// ListView 項目ソータ
@@ -459,7 +459,7 @@ namespace OneSwingViewer
 					switch ( this.currentView ) {
 					case VIEW_SRCHTEXT:
 						// サロゲートペア部は変換して表示する
-						title = browser.sepSurrogatePair( title );
+						title = htmlDrawer.sepSurrogatePair( title );
 						// 文字参照をデコードする
 						title = System.Web.HttpUtility.HtmlDecode( title );
 						// 検索条件は通常表示
@@ -470,7 +470,7 @@ namespace OneSwingViewer
 						// drawn as HTML.
 						if ( title.IndexOf( "<" ) == -1 ) {
 							// サロゲートペア部は変換して表示する
-							title = browser.sepSurrogatePair( title );
+							title = htmlDrawer.sepSurrogatePair( title );
 							// 文字参照をデコードする
 							title = System.Web.HttpUtility.HtmlDecode( title );
 							// タグがなく展開する必要がない場合は通常表示
@@ -487,13 +487,13 @@ namespace OneSwingViewer
 							title = cda.ConvImagePath( title,
 								SearchCondControl.getIndexFromOswName( cda.ContentsList, info.OswFileName ) );
 							// HTML展開表示
-							browser.DrawHtml( title, this.listView_History.Font, rect, e.Graphics, sBrush, s, isSelect );
+							htmlDrawer.DrawHtml( title, this.listView_History.Font, rect, e.Graphics, sBrush, s, isSelect );
 						}
 						break;
 					case VIEW_BOOKMARK:
 						if ( title.IndexOf( "<" ) == -1 ) {
 							// サロゲートペア部は変換して表示する
-							title = browser.sepSurrogatePair( title );
+							title = htmlDrawer.sepSurrogatePair( title );
 							// 文字参照をデコードする
 							title = System.Web.HttpUtility.HtmlDecode( title );
 							// タグがなく展開する必要がない場合は通常表示
@@ -506,7 +506,7 @@ namespace OneSwingViewer
 							title = cda.ConvImagePath( title,
 								SearchCondControl.getIndexFromOswName( cda.ContentsList, info.OswFileName ) );
 							// HTML展開表示
-							browser.DrawHtml( title, this.listView_History.Font, rect, e.Graphics, sBrush, s, isSelect );
+							htmlDrawer.DrawHtml( title, this.listView_History.Font, rect, e.Graphics, sBrush, s, isSelect );
 						}
 						break;
 					}

@@ -81,7 +81,7 @@ namespace OneSwingViewer
         private CWebParameter curInfo;
         private GetStringFromWebBrowser getSelTextFromOV;
 
-        private HtmlDrawer browser = new HtmlDrawer();
+        private HtmlDrawer htmlDrawer = new HtmlDrawer();
         private StringBuilder htmlBuf = new StringBuilder();
 
         string keyWord = "";  // 検索キーワード

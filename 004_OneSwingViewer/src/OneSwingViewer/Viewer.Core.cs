@@ -26,7 +26,7 @@ namespace OneSwingViewer
         /// <summary>
         /// HTMLコンポーネントの描画
         /// </summary>
-        HtmlDrawer browser = new HtmlDrawer();
+        HtmlDrawer htmlDrawer = new HtmlDrawer();
 
         JetKWLib._CJetKWTitles titles = new JetKWLib._CJetKWTitles();
 
@@ -331,7 +331,7 @@ namespace OneSwingViewer
                         // entities decoded before drawing. Otherwise it is drawn as HTML.
                         if (txt.IndexOf("<") == -1)
                         {
-                            txt = browser.sepSurrogatePair(txt);
+                            txt = htmlDrawer.sepSurrogatePair(txt);
                             txt = HttpUtility.HtmlDecode(txt);
                             e.Graphics.DrawString(txt, this.listViewTitles.Font, textBrash, tBounds, strFormat);
                         }
@@ -344,7 +344,7 @@ namespace OneSwingViewer
                             if (cno < titles.GetCount())
                             {
                                 txt = cda.ConvImagePath(txt, titles.At(cno).ContentNo);
-                                browser.DrawHtml(txt, this.listViewTitles.Font, tBounds, e.Graphics, textBrash, strFormat, isSelect);
+                                htmlDrawer.DrawHtml(txt, this.listViewTitles.Font, tBounds, e.Graphics, textBrash, strFormat, isSelect);
                             }
                         }
                         break;

@@ -767,7 +767,7 @@ namespace OneSwingViewer {
                         r.Y += 2;
                         switch (histCurrentView) {
                             case VIEW_HIST_SRCHTEXT:
-                                strText = browser.sepSurrogatePair(strText);
+                                strText = htmlDrawer.sepSurrogatePair(strText);
                                 strText = HttpUtility.HtmlDecode(strText);
                                 e.Graphics.DrawString(strText, this.listView_History.Font, brsh, r, sfmt);
                                 break;
@@ -776,7 +776,7 @@ namespace OneSwingViewer {
                                 // decoding. Otherwise it is drawn as HTML with image paths
                                 // resolved for its book.
                                 if (strText.IndexOf("<") == -1) {
-                                    strText = browser.sepSurrogatePair(strText);
+                                    strText = htmlDrawer.sepSurrogatePair(strText);
                                     strText = HttpUtility.HtmlDecode(strText);
                                     e.Graphics.DrawString(strText, this.listView_History.Font, brsh, r, sfmt);
                                 } else {
@@ -786,12 +786,12 @@ namespace OneSwingViewer {
                                     int num = (int)e.Item.Tag;
                                     SearchInfo info = SrchRsltHist.getInstance().getSrchRsltList()[num];
                                     strText = cda.ConvImagePath(strText, SearchCondControl.getIndexFromOswName(cda.ContentsList, info.OswFileName));
-                                    browser.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
+                                    htmlDrawer.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
                                 }
                                 break;
                             case VIEW_HIST_BOOKMARK:
                                 if (strText.IndexOf("<") == -1) {
-                                    strText = browser.sepSurrogatePair(strText);
+                                    strText = htmlDrawer.sepSurrogatePair(strText);
                                     strText = HttpUtility.HtmlDecode(strText);
                                     e.Graphics.DrawString(strText, this.listView_History.Font, brsh, r, sfmt);
                                 } else {
@@ -800,7 +800,7 @@ namespace OneSwingViewer {
                                     // bookmark list.
                                     SearchInfo info = BookMarkInfo.getInstance().getBookMarkList()[num];
                                     strText = cda.ConvImagePath(strText, SearchCondControl.getIndexFromOswName(cda.ContentsList, info.OswFileName));
-                                    browser.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
+                                    htmlDrawer.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
                                 }
                                 break;
                         }
