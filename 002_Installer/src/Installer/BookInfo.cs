@@ -88,7 +88,7 @@ namespace Installer
 
 			#region catalogs.jkw_から取得
 
-			char[] CardinalTemp = new char[1];
+			char[] separator = new char[1];
 
 			//バックアップ検出
 			string[] files = System.IO.Directory.GetFiles(this.mContentsFolder, CATALOGSJKWFILE_,
@@ -102,21 +102,21 @@ namespace Installer
 
 				str = str.Replace("\r\n", "\n");
 
-				CardinalTemp[0] = '\n';
+				separator[0] = '\n';
 				//データ部分抜き取り
-				this.mID = str.Split(CardinalTemp)[1];
+				this.mID = str.Split(separator)[1];
 
-				CardinalTemp[0] = ',';
+				separator[0] = ',';
 				//ID抜き取り
-				this.mID = this.mID.Split(CardinalTemp)[3];
+				this.mID = this.mID.Split(separator)[3];
 
-				CardinalTemp[0] = '\n';
+				separator[0] = '\n';
 				//データ部分抜き取り
-				this.mTitle = str.Split(CardinalTemp)[1];
+				this.mTitle = str.Split(separator)[1];
 
-				CardinalTemp[0] = ',';
+				separator[0] = ',';
 				//タイトル抜き取り
-				this.mTitle = this.mTitle.Split(CardinalTemp)[1];
+				this.mTitle = this.mTitle.Split(separator)[1];
 			}
 			catch(System.Exception exp)
 			{
