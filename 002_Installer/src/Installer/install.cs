@@ -703,9 +703,9 @@ namespace Installer
             {
                 total += (UInt64)new FileInfo(srcOswFile).Length;
             }
-            foreach (string srcOswFile in mSrcCatFiles)
+            foreach (string srcCatFile in mSrcCatFiles)
             {
-                total += (UInt64)new FileInfo(srcOswFile).Length;
+                total += (UInt64)new FileInfo(srcCatFile).Length;
             }
             mTotalSrcFileSize = total;
         }
