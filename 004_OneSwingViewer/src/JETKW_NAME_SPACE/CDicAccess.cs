@@ -2211,9 +2211,9 @@ namespace JETKW_NAME_SPACE
 			var contentNo = SearchCondControl.getIndexFromOswName(
 				mContents, info.OswFileName);
 
-			string dirName = mJetKWEnts[contentNo].ContentRoot + DIR_FUKUGOU + FILE_FUKUGOLISTDAT;
+			string srcFile = mJetKWEnts[contentNo].ContentRoot + DIR_FUKUGOU + FILE_FUKUGOLISTDAT;
 			string file = mJetKWEnts[contentNo].DeployContentRoot + DIR_FUKUGOU + FILE_FUKUGOLISTDAT;
-			ExtractToFile(contentNo, dirName, file);
+			ExtractToFile(contentNo, srcFile, file);
 
 			StreamReader infile;
 			try
