@@ -65,9 +65,9 @@ namespace OneSwingViewer
 					// so with a single content each row has just the title column.
 					if (srchInfo.SrchOswNameList.Count != 1)
 					{
-						var intColumn = new ListViewItem.ListViewSubItem();
-						intColumn.Text = cda.ContentsList[tlist.At(i).ContentNo].getBookname();
-						lvi.SubItems.Add(intColumn);
+						var bookColumn = new ListViewItem.ListViewSubItem();
+						bookColumn.Text = cda.ContentsList[tlist.At(i).ContentNo].getBookname();
+						lvi.SubItems.Add(bookColumn);
 					}
 					listViewTitles.Items.Add(lvi);
 				}
