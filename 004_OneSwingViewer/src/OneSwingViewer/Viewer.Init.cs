@@ -111,7 +111,7 @@ namespace OneSwingViewer
 				
 				// This runs over the controls present at this point. printWB is added further
 				// down, after this call.
-				setAllControlsMouseDown(Controls);
+				setAllControlsEnter(Controls);
 
 				// Each browser first loads a blank page. changeFontSize is then queued with
 				// BeginInvoke instead of being called directly, so it runs on a later message-loop

@@ -296,11 +296,11 @@ namespace OneSwingViewer {
         }
 
         // キーワード部分にフォーカスを移した時
-        private void setAllControlsMouseDown(Control.ControlCollection ctrls) {
+        private void setAllControlsEnter(Control.ControlCollection ctrls) {
             foreach (Control ctrl in ctrls) {
                 ctrl.Enter += new EventHandler(this.Viewer_Enter);
                 if (ctrl.Controls.Count != 0) {
-                    setAllControlsMouseDown(ctrl.Controls);
+                    setAllControlsEnter(ctrl.Controls);
                 }
             }
         }
