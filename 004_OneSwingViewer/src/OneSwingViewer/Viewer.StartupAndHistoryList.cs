@@ -515,7 +515,7 @@ namespace OneSwingViewer {
             }
             loadSearchSetting(defaultCond);
 
-            setMenuObjection();
+            setMenuChecks();
             // SplitterDistance must fit the container's current size and orientation, so it is set
             // after the window size and the layout are restored.
             splitContainer_rslt.SplitterDistance = option.FramePos;
@@ -537,7 +537,7 @@ namespace OneSwingViewer {
 
         // メニューのチェックを設定
         // ステータスバー表示、水平検索結果表示、見出し語表示
-        private void setMenuObjection() {
+        private void setMenuChecks() {
             OptionInfo option = OptionControl.getInstance().GetOptionInfo();
             menu_switchVisible(statusStrip, option.ShowStatusBar, menu_showStatusBar);
             // The vertical and horizontal buttons follow the status bar option, so they are hidden
