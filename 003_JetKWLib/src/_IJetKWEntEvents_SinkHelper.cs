@@ -14,15 +14,15 @@ namespace JetKWLib
 
         /// <summary>
         /// Forwards the engine's progress event; with no handler attached the call is silently
-        /// ignored and e keeps its incoming value.
+        /// ignored and aCancel keeps its incoming value.
         /// </summary>
-        public  void FindCallback(ulong a, JETKWEFindingStatus b, int c, int d, ref int e)
+        public  void FindCallback(ulong hContent, JETKWEFindingStatus aStatus, int aProgressRate, int aItemCount, ref int aCancel)
         {
             if (m_FindCallbackDelegate != null)
             {
-                // e is passed by reference, so a value the handler assigns flows back to the
+                // aCancel is passed by reference, so a value the handler assigns flows back to the
                 // native caller.
-                m_FindCallbackDelegate(a, b, c, d, ref e);
+                m_FindCallbackDelegate(hContent, aStatus, aProgressRate, aItemCount, ref aCancel);
                 return;
             }
         }
