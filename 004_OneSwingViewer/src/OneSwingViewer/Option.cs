@@ -185,8 +185,8 @@ namespace OneSwingViewer
             // current UI culture's Name.
             if (!Thread.CurrentThread.CurrentUICulture.Name.Equals(selectLanguage))
             {
-                ConfirmForm confirmimaiForm = new ConfirmForm(MsgControl.getInstance().Get("INFO_REBOOT_MSG"), MsgControl.getInstance().Get("INFO_REBOOT_TITLE"));
-                if (confirmimaiForm.ShowDialog() == DialogResult.Yes)
+                ConfirmForm confirmForm = new ConfirmForm(MsgControl.getInstance().Get("INFO_REBOOT_MSG"), MsgControl.getInstance().Get("INFO_REBOOT_TITLE"));
+                if (confirmForm.ShowDialog() == DialogResult.Yes)
                 {
                     execReboot = true;
                 }
