@@ -2647,9 +2647,9 @@ namespace JETKW_NAME_SPACE
 				ref lpOut);
 		}
 
-		public void GetCatalogInfo(int contentNo, ref JETKWCatalogInfo m)
+		public void GetCatalogInfo(int contentNo, ref JETKWCatalogInfo catalog)
 		{
-			mJetKWEnts[contentNo].GetCatalogInfo(ref m);
+			mJetKWEnts[contentNo].GetCatalogInfo(ref catalog);
 		}
 	}
 }
