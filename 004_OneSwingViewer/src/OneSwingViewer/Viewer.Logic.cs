@@ -690,25 +690,25 @@ namespace OneSwingViewer
 		/// <summary>
 		/// 詳細項目のコンボの項目を設定する
 		/// </summary>
-		/// <param name="refFile"></param>
+		/// <param name="refList"></param>
 		/// <param name="parent"></param>
 		/// <param name="isSetClear"></param>
 		/// <returns></returns>
-		private ContextMenuStrip setAdvSrchRefItem(List<CFukugouKensakuRef> refFile, Control parent, bool isSetClear)
+		private ContextMenuStrip setAdvSrchRefItem(List<CFukugouKensakuRef> refList, Control parent, bool isSetClear)
 		{
-			// Returns null when refFile is null, which leaves the combo without a menu.
+			// Returns null when refList is null, which leaves the combo without a menu.
 			ContextMenuStripExt advSrchRefCms = null;
 			int idx = SearchCondControl.getIndexFromOswName(cda.ContentsList, srchInfo.OswFileName);
-			if (refFile != null)
+			if (refList != null)
 			{
 				advSrchRefCms = new ContextMenuStripExt();
 				advSrchRefCms.Renderer = new CustomProfessionalRenderer();
 
-				for (int index = 0; index < refFile.Count; index++)
+				for (int index = 0; index < refList.Count; index++)
 				{
 					ToolStripMenuItemExt menuItem = new ToolStripMenuItemExt();
 
-					string aPath = refFile[index].DispTitle;
+					string aPath = refList[index].DispTitle;
 					// Entries whose text names a .gif image get a GaijiTag image path, and the
 					// combo shows that tag in place of the text.
 					if (aPath.Contains(".gif"))
@@ -721,23 +721,23 @@ namespace OneSwingViewer
 					}
 
 					menuItem.ParentCtrl = parent;
-					menuItem.Text = refFile[index].DispTitle;
-					menuItem.KeyWord = refFile[index].KeyWord;
+					menuItem.Text = refList[index].DispTitle;
+					menuItem.KeyWord = refList[index].KeyWord;
 					menuItem.Tag = index;
 
 					// Only leaf entries, with no RefFile, can be selected; an entry with a RefFile
 					// opens a submenu read recursively, and only the top level gets the clear
 					// entry.
-					if (string.IsNullOrEmpty(refFile[index].RefFile))
+					if (string.IsNullOrEmpty(refList[index].RefFile))
 					{
 						menuItem.CheckOnClick = true;
 						menuItem.Click += advSrch_item_Click;
 					}
 					else
 					{
-						List<CFukugouKensakuRef> ref2File = new List<CFukugouKensakuRef>();
-						cda.ReadFukugouKensakuRef(idx, refFile[index].RefFile, ref2File);
-						menuItem.DropDown = setAdvSrchRefItem(ref2File, parent, false);
+						List<CFukugouKensakuRef> subRefList = new List<CFukugouKensakuRef>();
+						cda.ReadFukugouKensakuRef(idx, refList[index].RefFile, subRefList);
+						menuItem.DropDown = setAdvSrchRefItem(subRefList, parent, false);
 					}
 					advSrchRefCms.Items.Add(menuItem);
 				}
