@@ -482,7 +482,7 @@ namespace Installer
         /// This returns PROC_NORMAL, PROC_WARN or PROC_FATAL. Any path that does not reach success
         /// stays PROC_WARN.
         /// </summary>
-        private int blnClick2Type04()
+        private int checkFolderPage()
         {
             int intStatus = PROC_WARN;
             try
@@ -771,7 +771,7 @@ namespace Installer
                     break;
                 case FORM_04_FOLDER:
                     Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                    switch (blnClick2Type04())
+                    switch (checkFolderPage())
                     {
                         case PROC_WARN:
                             Cursor.Current = System.Windows.Forms.Cursors.Default;
