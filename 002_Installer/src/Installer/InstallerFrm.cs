@@ -625,7 +625,7 @@ namespace Installer
         /// The Hashtable keys must match the ones doCopyAuth reads. A background thread does not
         /// keep the process alive after the form is gone.
         /// </summary>
-        private void blnClick2Type05()
+        private void startCopyAuthThread()
         {
             thread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(doCopyAuth));
             System.Collections.Hashtable obj = new System.Collections.Hashtable();
@@ -793,7 +793,7 @@ namespace Installer
                     // The progress page is built before the worker starts, so both bars are back
                     // at 0 and Back and Next are disabled before any progress arrives.
                     CreateScreenInfo(mPanelNo + 1);
-                    blnClick2Type05();
+                    startCopyAuthThread();
                     break;
                 // Next only becomes enabled on this page when doCopyAuthEnd reports success.
                 case FORM_06_AUTH:
