@@ -1060,10 +1060,10 @@ namespace OneSwingViewer
         /// </summary>
         private void initMenuSrchOpt()
         {
-            bool jpn = false;
-            bool popup = false;
-            bool menu = false;
-            JETKWCatalogInfo INFO;
+            bool isActiveDetail = false;
+            bool isActiveColorMenu = false;
+            bool isActiveIndexMenu = false;
+            JETKWCatalogInfo catalogInf;
             try
             {
                 // Options are shown only when exactly one dictionary is being searched. Otherwise
@@ -1072,25 +1072,25 @@ namespace OneSwingViewer
                 {
                     int index = SearchCondControl.getIndexFromOswName(cda.ContentsList,
                         this.srchInfo.OswFileName);
-                    INFO = new JETKWCatalogInfo();
-                    this.cda.GetCatalogInfo(index, ref INFO);
+                    catalogInf = new JETKWCatalogInfo();
+                    this.cda.GetCatalogInfo(index, ref catalogInf);
 
                     // 語結合を付ける、付けない
-                    if (INFO.mFukugouKensakuAri != 0)
+                    if (catalogInf.mFukugouKensakuAri != 0)
                     {
-                        jpn = true;
+                        isActiveDetail = true;
                     }
 
                     // ポップアップ表示を付ける、付けない
-                    if (INFO.mPopupMenuAri != 0)
+                    if (catalogInf.mPopupMenuAri != 0)
                     {
-                        popup = true;
+                        isActiveColorMenu = true;
                     }
 
                     // 見出しを付ける、付けない
-                    if (INFO.mMenuAri != 0)
+                    if (catalogInf.mMenuAri != 0)
                     {
-                        menu = true;
+                        isActiveIndexMenu = true;
                     }
                 }
             }
@@ -1111,9 +1111,9 @@ namespace OneSwingViewer
                 // Items are addressed by position: 2 is word joining, 3 is popup and 4 is
                 // headings. The finally block applies them even after an error, which leaves the
                 // items hidden.
-                this.menu_srchKind.DropDown.Items[2].Visible = jpn;
-                this.menu_srchKind.DropDown.Items[3].Visible = popup;
-                this.menu_srchKind.DropDown.Items[4].Visible = menu;
+                this.menu_srchKind.DropDown.Items[2].Visible = isActiveDetail;
+                this.menu_srchKind.DropDown.Items[3].Visible = isActiveColorMenu;
+                this.menu_srchKind.DropDown.Items[4].Visible = isActiveIndexMenu;
             }
         }
 
