@@ -1,5 +1,5 @@
 // Stand-in for the licence component "CertificationLib" (a native COM server that can't be had
-// here), used by the installer (install.cs) and the viewer's content initialisation (001 ci.cs).
+// here), used by the installer (install.cs) and the viewer's content initialisation (ci.cs).
 // A licence stand-in always refuses: GetID, Crypt2 and Decrypt report failure. Only the machine's
 // own id is answered for real: GetCertificationUniqueID gives this machine's MAC address, which
 // the activation request sends as its CID (CCERCONST.cs).

@@ -1,5 +1,5 @@
 // Stand-in for the activation (licence) server that the installer's paid activation calls
-// (002 install.cs ServerRequset). A licence server stand-in always refuses: whatever is sent, every
+// (install.cs ServerRequset). A licence server stand-in always refuses: whatever is sent, every
 // request is answered with RESULTCODE=5 (the licence key is not valid) in the KEY=VALUE lines the
 // installer parses. It listens on 127.0.0.1 only, at the port given as the first argument
 // (default 18080, the port of the installer's built-in URL STR_DEFURL).

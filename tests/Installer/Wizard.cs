@@ -41,7 +41,7 @@ namespace Tests.Installer
         /// <summary>The text of a message as the installer shows it.</summary>
         public static string Msg(string id) { return MsgControl.getInstance().Get(id); }
 
-        /// <summary>Reads a value under the key the viewer reads (004 RegistryControl.cs), with its spelling.</summary>
+        /// <summary>Reads a value under the key the viewer reads (RegistryControl.cs), with its spelling.</summary>
         public static string Registered(string name)
         {
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Pelvitia\oneswing"))

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.JetKW
 {
-    /// <summary>The engine through JetKWEntClass, called as 004's CJetKWInfo calls it: paths with backslashes, the
+    /// <summary>The engine through JetKWEntClass, called as the viewer's CJetKWInfo calls it: paths with backslashes, the
     /// error code read with GetLastError after each call.</summary>
     public class JetKWEngineTests
     {
