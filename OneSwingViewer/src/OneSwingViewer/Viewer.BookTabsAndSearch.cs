@@ -605,7 +605,7 @@ namespace OneSwingViewer
 
             // histCurrentView is 1 for search text history, 2 for result history and 3 for
             // bookmarks. Deletion is offered only for bookmarks.
-            histCurrentView = VIEW_HIST_SRCHTEXT;
+            histCurrentView = SrchRsltHist.SRCH_HIST;
             panel_HistDel.Visible = false;
             makeSrchTxtList();
         }
@@ -624,7 +624,7 @@ namespace OneSwingViewer
             panel_HistList.BringToFront();
             panel_RsltList.Visible = false;
 
-            histCurrentView = VIEW_HIST_SRCHRSLT;
+            histCurrentView = SrchRsltHist.RSLT_HIST;
             panel_HistDel.Visible = false;
             makeRsltList(SrchRsltHist.getInstance().getSrchRsltList());
         }
@@ -643,7 +643,7 @@ namespace OneSwingViewer
             panel_HistList.BringToFront();
             panel_RsltList.Visible = false;
 
-            histCurrentView = VIEW_HIST_BOOKMARK;
+            histCurrentView = SrchRsltHist.BOOKMARK;
             panel_HistDel.Visible = true;
             makeRsltList(BookMarkInfo.getInstance().getBookMarkList());
         }

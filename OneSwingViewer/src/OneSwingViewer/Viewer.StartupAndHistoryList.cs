@@ -557,13 +557,13 @@ namespace OneSwingViewer {
             // split into thirds, and the last column takes the remainder so rounding leaves no
             // gap. For example, 301 gives 100, 100, 101.
             switch (histCurrentView) {
-                case VIEW_HIST_SRCHTEXT:
+                case SrchRsltHist.SRCH_HIST:
                     listView_History.Columns[0].Width = width;
                     listView_History.Columns[1].Width = 0;
                     listView_History.Columns[2].Width = 0;
                     break;
-                case VIEW_HIST_SRCHRSLT:
-                case VIEW_HIST_BOOKMARK:
+                case SrchRsltHist.RSLT_HIST:
+                case SrchRsltHist.BOOKMARK:
                     listView_History.Columns[0].Width = width / 3;
                     listView_History.Columns[1].Width = width / 3;
                     listView_History.Columns[2].Width = width - (listView_History.Columns[0].Width + listView_History.Columns[1].Width);
@@ -687,21 +687,21 @@ namespace OneSwingViewer {
                 switch (e.Header.Index) {
                     case COL_TITLE:
                         switch (histCurrentView) {
-                            case VIEW_HIST_SRCHTEXT:
+                            case SrchRsltHist.SRCH_HIST:
                                 if (isEnglish) {
                                     columnName = "KeyWordHistory";
                                 } else {
                                     columnName = "検索語履歴";
                                 }
                                 break;
-                            case VIEW_HIST_SRCHRSLT:
+                            case SrchRsltHist.RSLT_HIST:
                                 if (isEnglish) {
                                     columnName = "SearchResultHistory";
                                 } else {
                                     columnName = "本文表示履歴";
                                 }
                                 break;
-                            case VIEW_HIST_BOOKMARK:
+                            case SrchRsltHist.BOOKMARK:
                                 if (isEnglish) {
                                     columnName = "BookMark";
                                 } else {
@@ -766,12 +766,12 @@ namespace OneSwingViewer {
                         Rectangle r = e.Bounds;
                         r.Y += 2;
                         switch (histCurrentView) {
-                            case VIEW_HIST_SRCHTEXT:
+                            case SrchRsltHist.SRCH_HIST:
                                 strText = htmlDrawer.sepSurrogatePair(strText);
                                 strText = HttpUtility.HtmlDecode(strText);
                                 e.Graphics.DrawString(strText, this.listView_History.Font, brsh, r, sfmt);
                                 break;
-                            case VIEW_HIST_SRCHRSLT:
+                            case SrchRsltHist.RSLT_HIST:
                                 // Text without "<" is treated as plain and drawn after entity
                                 // decoding. Otherwise it is drawn as HTML with image paths
                                 // resolved for its book.
@@ -789,7 +789,7 @@ namespace OneSwingViewer {
                                     htmlDrawer.DrawHtml(strText, this.listView_History.Font, r, e.Graphics, brsh, sfmt, isSelected);
                                 }
                                 break;
-                            case VIEW_HIST_BOOKMARK:
+                            case SrchRsltHist.BOOKMARK:
                                 if (strText.IndexOf("<") == -1) {
                                     strText = htmlDrawer.sepSurrogatePair(strText);
                                     strText = HttpUtility.HtmlDecode(strText);
