@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -10,7 +11,9 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>The entry pane's jobs under Mono: select all and copy with the quotation footer, and the print copy;
-    /// each run in a process of its own with its registry and home folder under a temp root.</summary>
+    /// each run in a process of its own with its registry and home folder under a temp root. Ctrl is held on the X
+    /// server, which the other tests share, so these run with the pop-up window's test, alone.</summary>
+    [Collection(nameof(LiaiseWindowTests))]
     public class EntryPaneTests
     {
         static void Run(string body) { ViewerRun.InChildren(typeof(EntryPaneTests), body); }
@@ -37,14 +40,25 @@ namespace Tests.Viewer
             ViewerRun.Pump(200);
         }
 
-        /// <summary>Presses Ctrl and the key in the pane, as its message pre-check sees them.</summary>
-        static void CtrlKey(WebBrowserExt pane, Keys key)
+        /// <summary>Presses Ctrl and the key in the pane, as its message pre-check sees them, with Ctrl held on the X
+        /// server over the pane; <paramref name="letGo"/> releases Ctrl before the key.</summary>
+        static void CtrlKey(WebBrowserExt pane, Keys key, bool letGo = false)
         {
+            Point at = pane.PointToScreen(new Point(pane.Width / 2, pane.Height / 2));
+            Xdotool("mousemove " + at.X + " " + at.Y + " keydown ctrl");
             foreach (Keys k in new[] { Keys.ControlKey, key })
             {
                 Message m = Message.Create(pane.Handle, 0x0100, (IntPtr)(int)k, IntPtr.Zero);
                 pane.PreProcessMessage(ref m);
+                if (letGo && k == Keys.ControlKey) Xdotool("keyup ctrl");
             }
+            if (!letGo) Xdotool("keyup ctrl");
+        }
+
+        static void Xdotool(string args)
+        {
+            Process.Start("xdotool", args).WaitForExit();
+            ViewerRun.Pump(200);
         }
 
         [Fact]
@@ -61,6 +75,11 @@ namespace Tests.Viewer
                 Assert.False(menu.Items[0].Enabled);
                 menu.Close();
                 Show(v, pane, "inu", "dog");
+                // Ctrl let go before the A: a plain A selects nothing
+                CtrlKey(pane, Keys.A, true);
+                menu.Show(pane, Point.Empty);
+                Assert.False(menu.Items[0].Enabled);
+                menu.Close();
                 CtrlKey(pane, Keys.A);
                 menu.Show(pane, Point.Empty);
                 Assert.True(menu.Items[0].Enabled);

@@ -379,9 +379,14 @@ namespace OneSwingViewer
         public override bool PreProcessMessage(ref System.Windows.Forms.Message msg)
         {
             // The WParam key code carries no modifier bits. Ctrl is therefore tracked across
-            // messages in prevKey.
+            // messages in prevKey, until a key arrives while Ctrl is no longer held.
             if (msg.Msg == WM_KEYDOWN)
             {
+                if ((Control.ModifierKeys & Keys.Control) == Keys.None)
+                {
+                    prevKey = Keys.None;
+                }
+
                 // パラメータから押下キーを取り出す
                 Keys keyCode = (Keys)(int)msg.WParam;
                 KeyEventArgs keyEventArgs = null;
@@ -423,8 +428,7 @@ namespace OneSwingViewer
                         break;
 
                     // Other keys, including Ctrl+B, go to the keyDown handler. prevKey is not
-                    // cleared here, so Control stays combined with later keys until a Ctrl+C or
-                    // Ctrl+A arrives.
+                    // cleared here, so Control stays combined with later keys while Ctrl is held.
                     case (Keys.Control | Keys.B):
                     default:
                         // キー押下イベントハンドラが設定されていれば処理を行う
