@@ -702,9 +702,11 @@ namespace Installer
                     System.Threading.Thread.Sleep(500);
                     Application.DoEvents();
                     // After success, Cancel is disabled, so the finished install can no longer be
-                    // cancelled from here. Only Next stays usable.
+                    // cancelled from here. Only Next stays usable, and closing the window no longer
+                    // rolls the install back.
                     button3.Enabled = false;
                     button2.Enabled = true;
+                    rollBackFlg = false;
                     break;
                 case PROC_WARN:
                     // Only Back is re-enabled, so the user can return to the confirmation page and
